@@ -10,6 +10,7 @@ namespace SelvaRa
     {
         McMix = 0,
         SelvaRaLite = 1,
+        Basic = 2,
         McTestLite = 99
     }
 }

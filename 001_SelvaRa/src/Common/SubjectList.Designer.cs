@@ -1,4 +1,4 @@
-namespace SelvaRa.Common
+namespace SelvaRa.Shared
 {
     partial class SubjectList
     {

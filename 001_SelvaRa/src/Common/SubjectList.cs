@@ -9,7 +9,7 @@ using System.Security;
 using System.Security.Cryptography;
 using Aga.Controls.Tree;
 
-namespace SelvaRa.Common
+namespace SelvaRa.Shared
 {
 public partial class SubjectList : UserControl
 {
