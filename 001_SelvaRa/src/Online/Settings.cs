@@ -7,7 +7,7 @@ using System.Data;
 
 namespace SelvaRa.Online
 {
-    public class Settings : SelvaRa.Online.FormBase
+    public class Settings : SelvaRa.FormBase
     {
         private PmtSoft.Windows.Forms.PmtDateTimePicker dpStart;
         private PmtSoft.Windows.Forms.PmtDateTimePicker dpEnd;

@@ -8,7 +8,7 @@ using PmtSoft.Utilities.FontConvert;
 
 namespace SelvaRa.QBank
 {
-    public class MatrixEditor : SelvaRa.QBank.FormBase
+    public class MatrixEditor : SelvaRa.FormBase
     {
         private bool edited = false;
 
