@@ -47,7 +47,9 @@ namespace PmtSoft.Windows.Forms
             {
                 if (r.IsNewRow) continue;
                 if (OnPmtGridDeleteRow != null) OnPmtGridDeleteRow(new DataGridViewRowEventArgs(r));
-                Rows.Remove(r);
+                DataRowView drv = r.DataBoundItem as DataRowView;
+                if (drv != null) drv.Delete();
+                else Rows.Remove(r);
             }
         }
 
