@@ -6,6 +6,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.IO;
 using System.Diagnostics;
+using PmtSoft.Windows.Forms;
 
 namespace SelvaRa.Marker
 {

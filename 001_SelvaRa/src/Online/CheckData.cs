@@ -6,8 +6,6 @@ using PmtSoft.Windows.Forms;
 namespace SelvaRa.Online
 {
 	using PmtSoft.Data;
-	using PmtSoft.General;
-	using PmtSoft.Windows.Forms.Utilities;
 
 	class CheckData
 	{

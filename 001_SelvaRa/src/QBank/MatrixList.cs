@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using SelvaRa.TreeHelper;
 using Aga.Controls.Tree;
 using PmtSoft.Windows.Forms;
-using PmtSoft.Specialized;
 using PmtSoft.Utilities;
 using PmtSoft.Data;
 #endregion

@@ -108,7 +108,7 @@ namespace SelvaRa.QBank
                                 QCopy(dt3.Rows[i], dt4.Rows[i], false);
                             }
 
-                            qEditor.OleDbDataAdapter.UpdateCommand.Connection = PmtSoft.Utilities.DbConnect.Connection;
+                            qEditor.OleDbDataAdapter.UpdateCommand.Connection = DbConnect.Connection;
                             qEditor.OleDbDataAdapter.Update(dt4);
                         }
                     }                    
