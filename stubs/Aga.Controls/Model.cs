@@ -53,16 +53,17 @@ namespace Aga.Controls.Tree
                     index--;
                 item.Owner.Remove(item);
             }
-            base.InsertItem(Math.Min(index, Count), item);
+            index = Math.Min(index, Count);
+            base.InsertItem(index, item);
             item.Owner = this;
-            Changed();
+            Changed(index, true);
         }
 
         protected override void RemoveItem(int index)
         {
             this[index].Owner = null;
             base.RemoveItem(index);
-            Changed();
+            Changed(index, false);
         }
 
         protected override void SetItem(int index, Node item)
@@ -76,16 +77,17 @@ namespace Aga.Controls.Tree
             foreach (Node n in this)
                 n.Owner = null;
             base.ClearItems();
-            Changed();
+            Changed(-1, false);
         }
 
-        private void Changed()
+        // Tells the model holding this collection: item index inserted or removed, or (-1) all cleared.
+        private void Changed(int index, bool inserted)
         {
             NodeCollection top = this;
             while (top.OwnerNode != null && top.OwnerNode.Owner != null)
                 top = top.OwnerNode.Owner;
             if (top.Model != null)
-                top.Model.OnChanged(this);
+                top.Model.OnChanged(this, index, inserted);
         }
     }
 
@@ -100,12 +102,12 @@ namespace Aga.Controls.Tree
 
         public Collection<Node> Nodes { get { return nodes; } }
 
-        internal event Action<NodeCollection> Changed;
+        internal event Action<NodeCollection, int, bool> Changed;
 
-        internal void OnChanged(NodeCollection c)
+        internal void OnChanged(NodeCollection c, int index, bool inserted)
         {
             if (Changed != null)
-                Changed(c);
+                Changed(c, index, inserted);
         }
     }
 }

@@ -107,6 +107,8 @@ namespace Aga.Controls.Tree
 
 namespace Aga.Controls.Tree.Point
 {
+    // (The program's files alias this namespace as Point; a namespace leaves System.Drawing.Point
+    // unambiguous where both are imported.)
     /// <summary>What lies at a point of a PmtTree: the row's node, the node control there with
     /// its bounds, or the node's expand/collapse box.</summary>
     internal struct HitInfo
