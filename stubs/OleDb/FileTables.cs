@@ -39,26 +39,20 @@ namespace System.Data.OleDb
             return t;
         }
 
-        internal static IEnumerable<KeyValuePair<string, string>> Tables(OleDbConnection cn)
+        internal static IEnumerable<KeyValuePair<string, string>> Sheets(string path)
         {
             List<KeyValuePair<string, string>> l = new List<KeyValuePair<string, string>>();
-            if (cn.Kind == OleDbConnection.Kinds.Excel)
+            IWorkbook wb = Book(path);
+            for (int i = 0; i < wb.NumberOfSheets; i++)
             {
-                IWorkbook wb = Book(cn.FilePath);
-                for (int i = 0; i < wb.NumberOfSheets; i++)
-                {
-                    string n = wb.GetSheetName(i) + "$";
-                    l.Add(new KeyValuePair<string, string>(n.IndexOf(' ') >= 0 ? "'" + n + "'" : n, "TABLE"));
-                }
-                l.Sort((a, b) => string.Compare(a.Key, b.Key, StringComparison.OrdinalIgnoreCase));
+                string n = wb.GetSheetName(i) + "$";
+                l.Add(new KeyValuePair<string, string>(n.IndexOf(' ') >= 0 ? "'" + n + "'" : n, "TABLE"));
             }
-            else
-                foreach (string f in Directory.GetFiles(cn.FilePath, "*.dbf"))
-                    l.Add(new KeyValuePair<string, string>(Path.GetFileNameWithoutExtension(f), "TABLE"));
+            l.Sort((a, b) => string.Compare(a.Key, b.Key, StringComparison.OrdinalIgnoreCase));
             return l;
         }
 
-        // Jet compares text without case; a number in a text comparison is compared as its text.
+        // Text compares without case (as Jet and FoxPro do); a number compares by value.
         private static bool Same(object v, object want)
         {
             if (v is DBNull || want == null || want is DBNull) return false;

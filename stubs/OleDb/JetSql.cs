@@ -70,21 +70,10 @@ namespace System.Data.OleDb
             }
         }
 
-        internal static IEnumerable<KeyValuePair<string, string>> Tables(OleDbConnection cn)
-        {
-            using (SqliteCommand c = new SqliteCommand("SELECT name, upper(type) FROM sqlite_master WHERE type IN ('table','view') AND name NOT LIKE 'sqlite%' ORDER BY name", cn.Lite))
-            using (SqliteDataReader r = c.ExecuteReader())
-            {
-                List<KeyValuePair<string, string>> l = new List<KeyValuePair<string, string>>();
-                while (r.Read()) l.Add(new KeyValuePair<string, string>(r.GetString(0), r.GetString(1)));
-                return l;
-            }
-        }
-
         private static SqliteCommand Prepare(OleDbCommand cmd)
         {
             string sql = cmd.CommandText.Trim();
-            List<object> args = cmd.Parameters.ConvertAll(p => Value(p.Value, p.OleDbType));
+            List<object> args = cmd.Parameters.ConvertAll(p => Value(p.Value));
             Match m = Regex.Match(sql, @"^exec(?:ute)?\s+(\w+)\s*(.*)$", I);
             if (cmd.CommandType == CommandType.StoredProcedure || m.Success)
             {
@@ -98,7 +87,7 @@ namespace System.Data.OleDb
         }
 
         // A parameter value as it is stored: GUIDs (Guid or "{...}" text) as lowercase text, bool as 0/1.
-        private static object Value(object v, OleDbType type)
+        private static object Value(object v)
         {
             if (v == null || v is DBNull) return DBNull.Value;
             if (v is Guid) return ((Guid)v).ToString("D");
@@ -117,7 +106,7 @@ namespace System.Data.OleDb
             {
                 string s = a.Value.Trim();
                 if (s == "?") args.Add(pars[k++]);
-                else args.Add(Value(s.StartsWith("'") ? s.Substring(1, s.Length - 2).Replace("''", "'") : s, OleDbType.VarChar));
+                else args.Add(Value(s.StartsWith("'") ? s.Substring(1, s.Length - 2).Replace("''", "'") : s));
             }
             return args;
         }

@@ -56,14 +56,9 @@ namespace System.Data.OleDb
 
     public sealed class OleDbParameterCollection : List<OleDbParameter>
     {
-        public new OleDbParameter Add(OleDbParameter p)
-        {
-            base.Add(p);
-            return p;
-        }
     }
 
-    public sealed class OleDbCommand : IDisposable
+    public sealed class OleDbCommand
     {
         public OleDbCommand()
         {
@@ -103,13 +98,9 @@ namespace System.Data.OleDb
             if (Connection == null || Connection.State != ConnectionState.Open)
                 throw new InvalidOperationException("The command requires an open and available Connection.");
         }
-
-        public void Dispose()
-        {
-        }
     }
 
-    public sealed class OleDbDataReader : IDisposable
+    public sealed class OleDbDataReader
     {
         private readonly DataTable table;
         private int row = -1;
@@ -119,9 +110,7 @@ namespace System.Data.OleDb
             this.table = table;
         }
 
-        public int FieldCount { get { return table.Columns.Count; } }
         public object this[string name] { get { return table.Rows[row][name]; } }
-        public object this[int i] { get { return table.Rows[row][i]; } }
 
         public bool Read()
         {
@@ -129,10 +118,6 @@ namespace System.Data.OleDb
         }
 
         public void Close()
-        {
-        }
-
-        public void Dispose()
         {
         }
     }

@@ -75,14 +75,14 @@ namespace System.Data.OleDb
             Close();
         }
 
-        /// <summary>Tables as Jet lists them (Excel sheets as "Sheet1$"); restriction 4 is TABLE_TYPE.</summary>
+        /// <summary>The sheets of a workbook as Jet lists them ("Sheet1$"); restriction 4 is TABLE_TYPE.</summary>
         public DataTable GetOleDbSchemaTable(Guid schema, object[] restrictions)
         {
-            if (State != ConnectionState.Open) throw new InvalidOperationException("The connection is not open.");
+            if (State != ConnectionState.Open || Kind != Kinds.Excel) throw new InvalidOperationException("No open workbook.");
             DataTable t = new DataTable("Tables");
             foreach (string c in new[] { "TABLE_CATALOG", "TABLE_SCHEMA", "TABLE_NAME", "TABLE_TYPE" }) t.Columns.Add(c);
             string type = restrictions != null && restrictions.Length > 3 && restrictions[3] != null ? restrictions[3].ToString() : null;
-            foreach (KeyValuePair<string, string> n in Kind == Kinds.Jet ? JetSql.Tables(this) : FileTables.Tables(this))
+            foreach (KeyValuePair<string, string> n in FileTables.Sheets(FilePath))
                 if (type == null || string.Equals(type, n.Value, StringComparison.OrdinalIgnoreCase)) t.Rows.Add(null, null, n.Key, n.Value);
             return t;
         }
