@@ -3,10 +3,11 @@ using System.Collections;
 using Microsoft.Office.Interop.Word;
 using Application = Microsoft.Office.Interop.Word.Application;
 using PmtSoft.Windows.Forms;
+using SelvaRa.WordApp;
 
-namespace DocHelper 
+namespace SelvaRa.Question
 {
-    internal class QUtils
+    internal partial class QUtils
     {
         public const int ABCDELen = 14; //2*6 + 2
         public const int MaxChildren = 25;
@@ -606,7 +607,7 @@ namespace DocHelper
         /// Returns the start of every BreakTag occurrence in order. This moves range.Start forward
         /// while searching.
         /// </summary>
-        private static int[] GetBreakPos(Range range)
+        public static int[] GetBreakPos(Range range)
         {
             ArrayList breaks = new ArrayList();
             int start;

@@ -31,7 +31,7 @@ namespace SelvaRa.WordApp
 		private const int SWP_NOZORDER = 0x0004;
 		/// <summary>
 		/// Handle of the hosted Word window that OnResize moves; it is static, so every WordControl
-		/// shares one handle, and it stays 0 unless code outside this class sets it.
+		/// shares one handle, set by WordControl_Load (0 while no Word window is found).
 		/// </summary>
 		public static int wordWnd = 0;
 
@@ -55,7 +55,7 @@ namespace SelvaRa.WordApp
 		{
 			/// This call is required by the Windows.UI Form Designer.
 			InitializeComponent();
-			// Hooked in the constructor; WordControl_Load is not part of this class.
+			// Hooked in the constructor; WordControl_Load is in WordControl.Load.cs.
 			Load += new EventHandler(WordControl_Load);
 		}
 
