@@ -1,5 +1,5 @@
 // Stand-in for Excel's object model: Workbooks.Open reads a workbook (.xls or .xlsx) through NPOI;
-// a worksheet's Cells give the cells' shown text (1-based, "" where there is none).
+// a worksheet's Cells give the cells' shown text (1-based as in Excel, "" where there is none).
 using System.IO;
 using NPOI.SS.UserModel;
 
@@ -75,7 +75,8 @@ namespace Microsoft.Office.Interop.Excel
             get
             {
                 int r = System.Convert.ToInt32(RowIndex) - 1, c = System.Convert.ToInt32(ColumnIndex) - 1;
-                var row = r < 0 || c < 0 ? null : sheet.GetRow(r);
+                if (r < 0 || c < 0) throw new System.ArgumentOutOfRangeException("RowIndex");
+                var row = sheet.GetRow(r);
                 return row == null ? "" : fmt.FormatCellValue(row.GetCell(c));
             }
         }

@@ -74,7 +74,7 @@ namespace Microsoft.Office.Interop.Word
 
         public void Activate()
         {
-            if (Documents.active != null && Documents.active.window != null) Documents.active.window.Activate();
+            if (Documents.active != null) Documents.active.Activate();
         }
 
         public float PointsToInches(float Points)

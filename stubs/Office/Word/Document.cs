@@ -57,6 +57,7 @@ namespace Microsoft.Office.Interop.Word
         public void Activate()
         {
             if (app.Documents.list.Contains(this)) app.Documents.active = this;
+            Show(app.Visible);
             if (window != null) window.Activate();
         }
 
@@ -94,7 +95,7 @@ namespace Microsoft.Office.Interop.Word
             if (window == null)
             {
                 if (!visible) return;
-                window = new Form { Text = path == null ? "Document" : Path.GetFileName(path), Width = 800, Height = 600 };
+                window = new Form { Text = path == null ? "Document" : Path.GetFileName(path.Replace('\\', '/')), Width = 800, Height = 600 };
                 rtb.Dock = DockStyle.Fill;
                 window.Controls.Add(rtb);
                 window.FormClosing += (s, e) =>
