@@ -132,16 +132,16 @@ namespace Microsoft.Office.Interop.Word
             ranges.Add(new WeakReference(r));
         }
 
-        /// <summary>Puts s into [s, e) of the box (the final mark stays) and moves every live range as Word does.</summary>
-        internal int Replace(int s, int e, string s2)
+        /// <summary>Puts t in place of [s, e) (the final mark stays) and moves every live range as Word does.</summary>
+        internal int Replace(int s, int e, string t)
         {
-            s2 = s2.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\a", "");
+            t = t.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\a", "");
             e = Math.Min(e, rtb.TextLength);
             s = Math.Min(s, e);
             rtb.Select(s, e - s);
-            rtb.SelectedText = s2;
+            rtb.SelectedText = t;
             text = null;
-            int n = s2.Length, d = n - (e - s);
+            int n = t.Length, d = n - (e - s);
             foreach (var w in ranges)
             {
                 var r = w.Target as Range;
@@ -175,14 +175,14 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>Changes the font of each character of r through map, and/or sets its colour.</summary>
         internal void Format(Range r, Func<System.Drawing.Font, System.Drawing.Font> map, Color? color)
         {
-            int e = Math.Min(r.e, rtb.TextLength);
+            int e = Math.Min(r.e, rtb.TextLength), s = Math.Min(r.s, e);
             if (color.HasValue)
             {
-                rtb.Select(r.s, e - r.s);
+                rtb.Select(s, e - s);
                 rtb.SelectionColor = color.Value;
             }
             if (map == null) return;
-            for (int i = r.s; i < e; i++)
+            for (int i = s; i < e; i++)
             {
                 rtb.Select(i, 1);
                 rtb.SelectionFont = map(rtb.SelectionFont ?? rtb.Font);
