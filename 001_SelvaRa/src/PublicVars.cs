@@ -19,7 +19,8 @@ namespace SelvaRa
         public static string EPrintPaperContent = "vEPrintPaperContent";
         public static string ESwapPaperQuestionAll = "vESwapPaperQuestionAll as swpq";
 
-        public static object CustomerInfo = null;
+        /// <summary>The licensee's names, when a licence gives them (none does in a trial copy).</summary>
+        public static Customer CustomerInfo = null;
         public static string Reg = "";
         public static string RegCoName1 = "";
         public static string RegCoName2 = "";
@@ -144,5 +145,15 @@ namespace SelvaRa
                 return 0;
             }
         }
+    }
+
+    /// <summary>
+    /// The licensee: organisation names DV1, DV2 and the signature KT printed on reports.
+    /// </summary>
+    public class Customer
+    {
+        public string DV1 = "";
+        public string DV2 = "";
+        public string KT = "";
     }
 }
