@@ -8,7 +8,7 @@ namespace SelvaRa.Scanner.Tools
     /// <summary>
     /// Texts of a window from the strings file (setting StringFile: an XML file with one element
     /// per window section, holding one element per text key). Localize is raised when the window
-    /// loads; a text missing from the file is the default given.
+    /// loads; a text missing from the file (or an unreadable file) is the default given.
     /// </summary>
     public class ControlLocalizer : Component
     {
@@ -40,7 +40,15 @@ namespace SelvaRa.Scanner.Tools
         /// <summary>format: the text is converted to the code table of the menus (PubFuncs.FormatText).</summary>
         public string GetString(string key, string text, bool format)
         {
-            string s = PublicVars.StringFile == "" ? "" : Common.ReadSetting(Section + "/" + key, PublicVars.StringFile);
+            string s = "";
+            try
+            {
+                if (PublicVars.StringFile != "")
+                    s = Common.ReadSetting(Section + "/" + key, PublicVars.StringFile);
+            }
+            catch
+            {
+            }
             if (s == "")
                 s = text;
             return format ? PubFuncs.FormatText(s) : s;
