@@ -432,6 +432,11 @@ INSERT INTO HFFT (HFFTID, Descr) VALUES ('15a6ab42-0294-4804-814f-7a0b68a74929',
 INSERT INTO HFFT (HFFTID, Descr) VALUES ('f7f3a2fe-530c-4ecb-bc6f-9b3eb3048f96', 'DefaultFooter');
 INSERT INTO PrintTemplate (TemplateID, Descr, ParQSpaceBefore, ParMQSpaceBefore, ParQLeftIndent, ParMQLeftIndent, HeaderID, FooterID)
 VALUES ('61ab02e0-322b-49aa-99a5-7c0ebc11ed2c', 'DefaultTemplate', 0, 0, 0, 0, '15a6ab42-0294-4804-814f-7a0b68a74929', 'f7f3a2fe-530c-4ecb-bc6f-9b3eb3048f96');
+-- Contents of the defaults (RTF, as Word gives them): the page template is Templates/QPrintPreview.doc,
+-- the header and footer blocks carry the fields the print forms fill ({TENKYTHI}, {MADE}, ...).
+UPDATE PrintTemplate SET Content = CAST('{\rtf1\ansi\deff0{\fonttbl{\f0 Times New Roman;}}\f0\fs24 {\header\pard\qc \{TENKYTHI\} - M\u244?n \{PAPERDESCR\}\par}{\footer\pard\qc M\u227? \u273?\u7873? thi \{MADE\} - Trang\par}\pard \par}' AS BLOB) WHERE Descr = 'DefaultTemplate';
+UPDATE HFFT SET Content = CAST('{\rtf1\ansi\deff0{\fonttbl{\f0 Times New Roman;}}\f0\fs24 \pard\qc\b \{TENKYTHI\}\par \u272?\u7872? THI M\u212?N \{PAPERDESCR\}\b0\par Th\u7901?i gian l\u224?m b\u224?i: \{EXECTIMEAMT\} ph\u250?t; (\{SOCAUHOI\} c\u226?u tr\u7855?c nghi\u7879?m)\par\b M\u227? \u273?\u7873? thi \{MADE\}\b0\par\pard H\u7885?, t\u234?n th\u237? sinh:..........................................................\par S\u7889? b\u225?o danh:...............................................................\par}' AS BLOB) WHERE Descr = 'DefaultHeader';
+UPDATE HFFT SET Content = CAST('{\rtf1\ansi\deff0{\fonttbl{\f0 Times New Roman;}}\f0\fs24 \pard\qc ----------- H\u7870?T ----------\par}' AS BLOB) WHERE Descr = 'DefaultFooter';
 -- Difficulty 1..5 (3 is the default).
 INSERT INTO DiffDegree VALUES (1, 'Rất dễ');
 INSERT INTO DiffDegree VALUES (2, 'Dễ');

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using SelvaRa.Data;
-using SelvaRa.Shared;
 using PmtSoft.Windows.Forms;
 using PmtSoft.Utilities;
 

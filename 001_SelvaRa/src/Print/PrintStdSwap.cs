@@ -84,7 +84,7 @@ namespace SelvaRa.Print
                     try
                     {
                         byte[] content = (byte[])tmp.Rows[0][0];
-                        FileStream fs = new FileStream(PublicVars.CurDir + "\\Temp\\tmp.doc", System.IO.FileMode.OpenOrCreate);
+                        FileStream fs = new FileStream(PublicVars.CurDir + "\\Temp\\tmp.doc", System.IO.FileMode.Create);
                         fs.Write(content, 0, content.Length);
                         string fileName = fs.Name;
                         fs.Close();

@@ -155,21 +155,27 @@ namespace Microsoft.Office.Interop.Word
             app = a;
         }
 
-        public Dialog this[WdWordDialog Index] { get { return new Dialog(app); } }
+        public Dialog this[WdWordDialog Index] { get { return new Dialog(app, Index); } }
     }
 
     public class Dialog
     {
         readonly Application app;
+        readonly WdWordDialog kind;
 
-        internal Dialog(Application a)
+        internal Dialog(Application a, WdWordDialog k)
         {
             app = a;
+            kind = k;
         }
 
-        /// <summary>The font dialog: the chosen face and size become the active document's font.</summary>
+        /// <summary>
+        /// The font dialog: the chosen face and size become the active document's font. The print and
+        /// page setup dialogs print the active document's text (Document.Print).
+        /// </summary>
         public int Show(ref object TimeOut)
         {
+            if (kind != WdWordDialog.wdDialogFormatDefineStyleFont) return app.ActiveDocument.Print(kind == WdWordDialog.wdDialogFilePrint);
             using (var dlg = new FontDialog())
             {
                 if (dlg.ShowDialog() != DialogResult.OK) return 0;
@@ -183,7 +189,7 @@ namespace Microsoft.Office.Interop.Word
     public enum WdAutoFitBehavior { wdAutoFitFixed = 0, wdAutoFitContent = 1 }
     public enum WdBreakType { wdPageBreak = 7 }
     public enum WdCollapseDirection { wdCollapseEnd = 0 }
-    public enum WdColor { wdColorRed = 255, wdColorBlue = 16711680, wdColorGray05 = 15987699 }
+    public enum WdColor { wdColorAutomatic = -16777216, wdColorRed = 255, wdColorBlue = 16711680, wdColorGray05 = 15987699, wdColorGray50 = 8421504, wdColorWhite = 16777215 }
     public enum WdDefaultTableBehavior { wdWord9TableBehavior = 1 }
     public enum WdFindWrap { wdFindStop = 0, wdFindContinue = 1 }
     public enum WdInformation { wdHorizontalPositionRelativeToPage = 5 }
@@ -192,5 +198,5 @@ namespace Microsoft.Office.Interop.Word
     public enum WdReplace { wdReplaceNone = 0, wdReplaceAll = 2 }
     public enum WdSaveFormat { wdFormatDocument = 0, wdFormatWebArchive = 9 }
     public enum WdUnderline { wdUnderlineNone = 0, wdUnderlineSingle = 1, wdUnderlineDouble = 3 }
-    public enum WdWordDialog { wdDialogFormatDefineStyleFont = 181 }
+    public enum WdWordDialog { wdDialogFilePrint = 88, wdDialogFilePageSetup = 178, wdDialogFormatDefineStyleFont = 181 }
 }

@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -22,6 +23,8 @@ namespace Microsoft.Office.Interop.Word
         readonly List<WeakReference> ranges = new List<WeakReference>();
         int rangeLimit = 1000;
         string text;
+        readonly List<KeyValuePair<Range, Color>> shades = new List<KeyValuePair<Range, Color>>();
+        PageSettings page;
         Document header, footer;
         static string clip;
 
@@ -194,6 +197,7 @@ namespace Microsoft.Office.Interop.Word
         internal string Rtf()
         {
             string rtf = Fix(rtb.Rtf, rtb.Text);
+            if (shades.Count > 0) rtf = Highlight(rtf);
             if (header == null) return rtf;
             string hf = Group("header", header) + Group("footer", footer);
             int i = rtf.IndexOf("\\pard");
@@ -228,6 +232,110 @@ namespace Microsoft.Office.Interop.Word
             return sb.ToString();
         }
 
+        /// <summary>Cell shading: shown by the box, which neither reads it back nor writes it, so kept here.</summary>
+        internal void Shade(int s, int e, Color c)
+        {
+            shades.Add(new KeyValuePair<Range, Color>(new Range(this, s, e), c));
+            rtb.Select(s, e - s);
+            try { rtb.SelectionBackColor = c; }
+            catch (NullReferenceException) { }
+        }
+
+        internal Color BackAt(int p)
+        {
+            for (int i = shades.Count - 1; i >= 0; i--)
+                if (shades[i].Key.s <= p && p < shades[i].Key.e) return shades[i].Value;
+            return Color.Empty;
+        }
+
+        /// <summary>Writes the characters' background colours into the box's RTF as \highlight.</summary>
+        string Highlight(string rtf)
+        {
+            var colors = new List<Color>();
+            int[] back = new int[rtb.TextLength];
+            for (int i = 0; i < back.Length; i++)
+            {
+                Color c = BackAt(i);
+                if (c.A == 0) continue;
+                int k = colors.FindIndex(x => x.ToArgb() == c.ToArgb());
+                if (k < 0) { k = colors.Count; colors.Add(c); }
+                back[i] = k + 1;
+            }
+            if (colors.Count == 0) return rtf;
+            int tbl = rtf.IndexOf("{\\colortbl"), end = tbl < 0 ? -1 : rtf.IndexOf('}', tbl), first = 1;
+            if (tbl >= 0) first = rtf.Substring(tbl, end - tbl).Split(';').Length - 1;
+            var sb = new StringBuilder();
+            int depth = 0, p = 0, cur = 0;
+            for (int i = 0; i < rtf.Length; i++)
+            {
+                char c = rtf[i];
+                int j = i, chars = 1;
+                if (c == '{' || c == '}') { depth += c == '{' ? 1 : -1; chars = 0; }
+                else if (c == '\r' || c == '\n') chars = 0;
+                else if (c == '\\' && i + 1 < rtf.Length && char.IsLetter(rtf[i + 1]))
+                {
+                    while (j + 1 < rtf.Length && char.IsLetter(rtf[j + 1])) j++;
+                    string word = rtf.Substring(i + 1, j - i);
+                    while (j + 1 < rtf.Length && (char.IsDigit(rtf[j + 1]) || rtf[j + 1] == '-')) j++;
+                    if (j + 1 < rtf.Length && rtf[j + 1] == ' ') j++;
+                    if (word == "u" && j + 1 < rtf.Length) j++;
+                    chars = word == "par" || word == "line" || word == "tab" || word == "u" ? 1 : 0;
+                }
+                else if (c == '\\') { j = i + 1; if (j < rtf.Length && rtf[j] == '\'') j += 2; else if (j < rtf.Length && rtf[j] == '*') chars = 0; }
+                if (chars > 0 && depth == 1 && p < back.Length)
+                {
+                    int k = back[p++] == 0 ? 0 : back[p - 1] - 1 + first;
+                    if (k != cur) sb.Append("\\highlight").Append(cur = k).Append(' ');
+                }
+                sb.Append(rtf, i, j - i + 1);
+                i = j;
+            }
+            var table = new StringBuilder();
+            foreach (Color c in colors) table.Append("\\red").Append(c.R).Append("\\green").Append(c.G).Append("\\blue").Append(c.B).Append(';');
+            string body = sb.ToString();
+            if (tbl >= 0) return body.Insert(body.IndexOf('}', body.IndexOf("{\\colortbl")), table.ToString());
+            int at = body.IndexOf("{\\*\\generator");
+            return body.Insert(at < 0 ? body.IndexOf("\\pard") : at, "{\\colortbl ;" + table + "}");
+        }
+
+        /// <summary>
+        /// Prints the text, paragraphs wrapped to the margins and "\f" starting a page; or (setup)
+        /// lets the user choose the page it is printed on. 0 when the user cancels.
+        /// </summary>
+        internal int Print(bool print)
+        {
+            using (var pd = new PrintDocument())
+            {
+                if (page != null) pd.DefaultPageSettings = page;
+                if (!print)
+                    using (var dlg = new PageSetupDialog { Document = pd })
+                    {
+                        if (dlg.ShowDialog() != DialogResult.OK) return 0;
+                        page = pd.DefaultPageSettings;
+                        return -1;
+                    }
+                string rest = rtb.Text;
+                var fmt = new StringFormat();
+                fmt.SetTabStops(0, new float[] { 36 });
+                pd.PrintPage += (s, e) =>
+                {
+                    int cut = rest.IndexOf('\f'), n, lines;
+                    string part = cut < 0 ? rest : rest.Substring(0, cut);
+                    e.Graphics.MeasureString(part, rtb.Font, e.MarginBounds.Size, fmt, out n, out lines);
+                    n = part.Length == 0 ? 0 : Math.Max(n, 1);
+                    e.Graphics.DrawString(part.Substring(0, n), rtb.Font, Brushes.Black, e.MarginBounds, fmt);
+                    rest = rest.Substring(n == part.Length && cut >= 0 ? n + 1 : n);
+                    e.HasMorePages = rest.Length > 0;
+                };
+                using (var dlg = new PrintDialog { Document = pd, UseEXDialog = true })
+                {
+                    if (dlg.ShowDialog() != DialogResult.OK) return 0;
+                    pd.Print();
+                    return -1;
+                }
+            }
+        }
+
         static string Group(string name, Document d)
         {
             if (d.rtb.TextLength == 0) return "";
@@ -253,7 +361,7 @@ namespace Microsoft.Office.Interop.Word
             }
             var rd = new RtfReader(s);
             rtb.Text = RtfReader.Trim(rd.Text);
-            rd.Apply(rtb, 0, rtb.TextLength);
+            rd.Apply(rtb, 0, rtb.TextLength, Shade);
             header = new Document(null, null);
             footer = new Document(null, null);
             header.rtb.Text = RtfReader.Trim(rd.Header);
@@ -265,7 +373,7 @@ namespace Microsoft.Office.Interop.Word
         {
             var rd = rtf.StartsWith("{\\rtf") ? new RtfReader(rtf) : null;
             int s = Math.Min(r.s, rtb.TextLength), n = Replace(r.s, r.e, rd == null ? rtf : RtfReader.Trim(rd.Text));
-            if (rd != null) rd.Apply(rtb, s, n);
+            if (rd != null) rd.Apply(rtb, s, n, Shade);
             r.SetRange(s, s + n);
         }
 

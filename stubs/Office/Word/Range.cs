@@ -185,13 +185,14 @@ namespace Microsoft.Office.Interop.Word
             r = range;
         }
 
+        /// <summary>An empty range (an empty table cell) shades the mark after it, as Word shades the cell.</summary>
         public WdColor BackgroundPatternColor
         {
-            get { return 0; }
+            get { var c = r.doc.BackAt(r.s); return c.A == 0 ? WdColor.wdColorAutomatic : (WdColor)(c.R | c.G << 8 | c.B << 16); }
             set
             {
-                r.doc.rtb.Select(r.s, Math.Min(r.e, r.doc.rtb.TextLength) - r.s);
-                r.doc.rtb.SelectionBackColor = Color.FromArgb((int)value & 255, (int)value >> 8 & 255, (int)value >> 16 & 255);
+                int n = r.doc.rtb.TextLength, s = Math.Min(r.s, n);
+                r.doc.Shade(s, Math.Max(Math.Min(r.e, n), Math.Min(s + 1, n)), Color.FromArgb((int)value & 255, (int)value >> 8 & 255, (int)value >> 16 & 255));
             }
         }
     }
@@ -480,15 +481,21 @@ namespace Microsoft.Office.Interop.Word
             n = index;
         }
 
-        /// <summary>Drops the column's cell, with one tab beside it, from every row.</summary>
+        /// <summary>
+        /// Drops the column's cell with its end mark (its tab) from every row; for the last column the
+        /// tab before it goes, and the row's mark takes over that cell's shading.
+        /// </summary>
         public void Delete()
         {
             int rows = t.r.Text.Split('\r').Length - 1;
             for (int i = rows; i >= 1; i--)
             {
                 var c = t.Cell(i, n).Range;
-                if (n > 1) c.Start--; else if (t.cols > 1) c.End++;
+                Color mark = Color.Empty;
+                if (n < t.cols) c.End++;
+                else if (n > 1) { c.Start--; mark = t.r.doc.BackAt(c.Start); }
                 c.Text = "";
+                if (mark.A != 0) t.r.doc.Shade(c.Start, c.Start + 1, mark);
             }
             t.cols--;
         }

@@ -12,7 +12,7 @@ namespace Microsoft.Office.Interop.Word
     {
         class State
         {
-            public int Font, Color, Skip = 1;
+            public int Font, Color, Back, Skip = 1;
             public float Size = 12;
             public FontStyle Style;
             public string Dest = "";
@@ -78,10 +78,11 @@ namespace Microsoft.Office.Interop.Word
                 case "i": st.Style = on ? st.Style | FontStyle.Italic : st.Style & ~FontStyle.Italic; break;
                 case "ul": case "uldb": case "ulw": case "uld": st.Style = on ? st.Style | FontStyle.Underline : st.Style & ~FontStyle.Underline; break;
                 case "ulnone": st.Style &= ~FontStyle.Underline; break;
-                case "plain": st.Style = 0; st.Size = 12; st.Color = 0; break;
+                case "plain": st.Style = 0; st.Size = 12; st.Color = st.Back = 0; break;
                 case "fs": st.Size = (arg ?? 24) / 2f; break;
                 case "f": st.Font = arg ?? 0; break;
                 case "cf": st.Color = arg ?? 0; break;
+                case "highlight": case "cb": case "chcbpat": st.Back = arg ?? 0; break;
                 case "uc": st.Skip = arg ?? 1; break;
                 case "u":
                     Add(st, (char)(ushort)(short)(arg ?? 63));
@@ -116,7 +117,7 @@ namespace Microsoft.Office.Interop.Word
                 default: return;
             }
             Run last = runs.Count > 0 ? runs[runs.Count - 1] : null;
-            if (last == null || last.Format.Font != st.Font || last.Format.Size != st.Size || last.Format.Style != st.Style || last.Format.Color != st.Color)
+            if (last == null || last.Format.Font != st.Font || last.Format.Size != st.Size || last.Format.Style != st.Style || last.Format.Color != st.Color || last.Format.Back != st.Back)
                 runs.Add(last = new Run { Start = Text.Length, Format = st.Copy() });
             last.Length++;
             Text.Append(c);
@@ -129,15 +130,20 @@ namespace Microsoft.Office.Interop.Word
             return s.EndsWith("\n") ? s.Substring(0, s.Length - 1) : s;
         }
 
-        /// <summary>Gives the characters of box from at the read formatting.</summary>
-        public void Apply(RichTextBox box, int at, int length)
+        /// <summary>Gives the characters of box from at the read formatting; shading goes to shade.</summary>
+        public void Apply(RichTextBox box, int at, int length, Action<int, int, Color> shade)
         {
             foreach (Run r in runs)
             {
                 int len = Math.Min(r.Length, length - r.Start);
                 if (len <= 0) break;
+                if (r.Format.Back > 0 && r.Format.Back < colors.Count) shade(at + r.Start, at + r.Start + len, colors[r.Format.Back]);
+                // The box fails to format a range that ends at the start of a line: line ends are left out.
+                int n = len;
+                while (n > 0 && Text[r.Start + n - 1] == '\n') n--;
+                if (n == 0) continue;
                 string face;
-                box.Select(at + r.Start, len);
+                box.Select(at + r.Start, n);
                 box.SelectionFont = new System.Drawing.Font(fonts.TryGetValue(r.Format.Font, out face) ? face : box.Font.Name, r.Format.Size, r.Format.Style);
                 box.SelectionColor = r.Format.Color < colors.Count ? colors[r.Format.Color] : Color.Black;
             }
