@@ -100,12 +100,18 @@ namespace SelvaRa.Tests
         [Fact]
         public void PrintStdSwap_WritesTheVersionFromTheDefaultTemplateWithFilledFields()
         {
-            using (Dialogs d = new Dialogs(DialogResult.OK))
-            using (PrintStdSwap form = new PrintStdSwap { SwapOrStd = "Swap", PaperIDs = new[] { versions[0] } })
+            // As SwapList prints the selected versions: all but the last window close themselves.
+            using (Dialogs d = new Dialogs(DialogResult.OK, DialogResult.Cancel))
             {
-                TestEnv.Load(form);
-                Assert.Contains("Đã lưu đề thi vào", d.All);
+                for (int v = 1; v >= 0; v--)
+                    using (PrintStdSwap form = new PrintStdSwap { SwapOrStd = "Swap", PaperIDs = new[] { versions[v] }, CloseWhenLoaded = v == 1, NumPages = 2 - v })
+                    {
+                        form.ShowDialog();
+                        Assert.False(form.BrokenByUser);
+                    }
+                Assert.Contains("Đã lưu các đề thi vào", d.All);
             }
+            Assert.Contains("Question 2 stem\r", Open(Saved("102.doc")).Content.Text);
             Word.Document doc = Open(Saved("101.doc"));
             string text = doc.Content.Text;
             AssertInOrder(text, "SAMPLE\r", "ĐỀ THI MÔN Dia ly\r", "Thời gian làm bài: 45 phút; (3 câu", "Mã đề thi 101\r",
@@ -118,10 +124,11 @@ namespace SelvaRa.Tests
         [Fact]
         public void PrintStdSwap_ForWebStoresThePageAndTheKeyInSwapPaper()
         {
+            using (Dialogs d = new Dialogs())
             using (PrintStdSwap form = new PrintStdSwap { SwapOrStd = "Swap", PaperIDs = new[] { versions[1] }, ForWeb = true })
             {
-                form.Show();
-                Assert.True(form.IsDisposed || !form.Visible);
+                form.ShowDialog();
+                Assert.Empty(d.Seen);
             }
             DataRow row = DbConnect.Select("Select Content, LockedBy From SwapPaper Where PaperID=" + versions[1]).Rows[0];
             Assert.Equal(Key(1), row["LockedBy"]);
