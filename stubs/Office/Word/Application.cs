@@ -170,8 +170,8 @@ namespace Microsoft.Office.Interop.Word
         }
 
         /// <summary>
-        /// The font dialog: the chosen face and size become the active document's font. The print and
-        /// page setup dialogs print the active document's text (Document.Print).
+        /// The font dialog: the chosen face and size become the active document's font. The print dialog
+        /// prints the active document's text; page setup chooses the page it prints on (Document.Print).
         /// </summary>
         public int Show(ref object TimeOut)
         {

@@ -483,7 +483,7 @@ namespace Microsoft.Office.Interop.Word
 
         /// <summary>
         /// Drops the column's cell with its end mark (its tab) from every row; for the last column the
-        /// tab before it goes, and the row's mark takes over that cell's shading.
+        /// tab before it goes, and the row's mark takes over the shading of the cell now last.
         /// </summary>
         public void Delete()
         {
