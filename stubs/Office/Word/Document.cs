@@ -207,21 +207,27 @@ namespace Microsoft.Office.Interop.Word
             return Fix(rtb.SelectedRtf, rtb.SelectedText);
         }
 
-        /// <summary>The box writes characters above 127 as \'hex of any length: write them as \uN? instead.</summary>
+        /// <summary>
+        /// The box writes characters above 127 as \'hex of any length (above 255 as \\'hex): write
+        /// them as \uN? instead; it leaves braces of the text unescaped: escape them.
+        /// </summary>
         static string Fix(string rtf, string plain)
         {
             var wide = new Queue<char>();
             foreach (char c in plain) if (c > 127) wide.Enqueue(c);
+            int body = rtf.IndexOf("\\pard"), last = rtf.LastIndexOf('}');
             var sb = new StringBuilder();
             for (int i = 0; i < rtf.Length; i++)
             {
-                if (rtf[i] == '\\' && i + 1 < rtf.Length && rtf[i + 1] == '\'' && wide.Count > 0)
+                int q = rtf[i] == '\\' && i + 2 < rtf.Length && rtf[i + 1] == '\\' ? i + 1 : i;
+                if (rtf[i] == '\\' && q + 1 < rtf.Length && rtf[q + 1] == '\'' && wide.Count > 0)
                 {
                     char c = wide.Dequeue();
                     sb.Append("\\u").Append((short)c).Append('?');
-                    i += 1 + ((int)c).ToString("X").Length;
+                    i = q + 1 + ((int)c).ToString("X").Length;
                     continue;
                 }
+                if ((rtf[i] == '{' || rtf[i] == '}') && body >= 0 && i > body && i < last) sb.Append('\\');
                 sb.Append(rtf[i]);
                 if (rtf[i] == '\\' && i + 1 < rtf.Length) sb.Append(rtf[++i]);
             }
