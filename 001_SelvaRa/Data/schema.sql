@@ -321,6 +321,12 @@ CREATE TABLE ttlo (
     sbdmax INTEGER,
     thieu BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0
 );
+-- Online exam: the candidates of each online subject (Subject.Double2=1), by StudentCode of System.dat.
+CREATE TABLE StudentSubject (
+    SubjectID GUID NOT NULL COLLATE NOCASE,
+    StudentCode TEXT NOT NULL COLLATE NOCASE,
+    PRIMARY KEY (SubjectID, StudentCode)
+);
 
 -- Saved select queries.
 -- Top-level questions (groups and single questions) with their class and difficulty.

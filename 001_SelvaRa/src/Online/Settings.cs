@@ -58,8 +58,8 @@ namespace SelvaRa.Online
                 // testing is off, the pickers and rad1 keep their defaults.
                 if (cboExam.SelectedIndex > 0)
                 {
-                    dpStart.Value = PubFuncs.DateFromString(dt.Rows[0]["StartTime"].ToString());
-                    dpEnd.Value = PubFuncs.DateFromString(dt.Rows[0]["EndTime"].ToString());
+                    dpStart.Value = Convert.ToDateTime(dt.Rows[0]["StartTime"]);
+                    dpEnd.Value = Convert.ToDateTime(dt.Rows[0]["EndTime"]);
                     rad2.Checked = (dt.Rows[0]["ViewResult"].ToString() == "1");
                     rad3.Checked = (dt.Rows[0]["ViewResult"].ToString() == "2");
                 }
@@ -96,7 +96,7 @@ namespace SelvaRa.Online
             }
             else
             {
-                DbConnect.Select("Update Setting Set ExamID=?, Control=?", DbConnect.CnMain, new OleDbParameter("id", cboExam.SelectedValue), new OleDbParameter("2", true));
+                DbConnect.ExecSql("Update Setting Set ExamID=?, Control=?", DbConnect.CnMain, new OleDbParameter("id", cboExam.SelectedValue), new OleDbParameter("2", true));
                 Close();
             }
             Close();
