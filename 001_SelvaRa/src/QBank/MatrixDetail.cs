@@ -154,18 +154,18 @@ namespace SelvaRa.QBank
                 for (int j = startCol; j < grdMain.ColumnCount; j++)
                 {
                     t = DbConnect.Select("Select Count(QuestionNbr) From Question " +
-                        "Where ClassID=" + PubFuncs.ToGuid(row.Cells[0].Value) + " ", DbConnect.CnMain);
+                        "Where ClassID=" + PubFuncs.ToGuid(row.Cells["Column3"].Value) + " ", DbConnect.CnMain);
                     tip = "Tổng số câu: " + t.Rows[0][0].ToString();
                     t = DbConnect.Select("Select Count(QuestionNbr) From Question " +
-                        "Where ClassID=" + PubFuncs.ToGuid(row.Cells[0].Value) + " ", DbConnect.CnMain);
+                        "Where ClassID=" + PubFuncs.ToGuid(row.Cells["Column3"].Value) + " ", DbConnect.CnMain);
                     tip += "\nSố câu hỏi nhóm: " + t.Rows[0][0].ToString();
                     t = DbConnect.Select("Select Count(QuestionNbr) From Question " +
-                        "Where ClassID=" + PubFuncs.ToGuid(row.Cells[0].Value) + " ", DbConnect.CnMain);
+                        "Where ClassID=" + PubFuncs.ToGuid(row.Cells["Column3"].Value) + " ", DbConnect.CnMain);
                     
                     row.Cells[j].ToolTipText = tip + "\nSố câu hỏi con: " + t.Rows[0][0].ToString();
 
                     t = DbConnect.Select("Select GroupYN From MatrixDetail " +
-                        "Where ClassID=" + PubFuncs.ToGuid(row.Cells[0].Value) + " ", DbConnect.CnMain);
+                        "Where ClassID=" + PubFuncs.ToGuid(row.Cells["Column3"].Value) + " ", DbConnect.CnMain);
                     if (t.Rows.Count>0) row.Cells[j].Tag = (t.Rows[0][0].ToString() == "True");
                 }
             }
@@ -304,7 +304,7 @@ namespace SelvaRa.QBank
                 {
                     flag = true.Equals(row.Cells[j].Tag);
                     DbConnect.ExecSql("Update MatrixDetail Set GroupYN=" + flag.ToString()
-                        + " Where ClassID=" + PubFuncs.ToGuid(row.Cells[0].Value) +
+                        + " Where ClassID=" + PubFuncs.ToGuid(row.Cells["Column3"].Value) +
                         " And MatrixID=" + MatrixID + " And DiffID=" + (j - 3).ToString(), DbConnect.CnMain);
                 }
             }
@@ -365,6 +365,12 @@ namespace SelvaRa.QBank
         private void bnLoad_Click(object sender, EventArgs e)
         {
             if (cboLoad.SelectedIndex < 0) return;
+            if (!IsChosen)
+            {
+                LoadMatrix((DataTable)grdMain.DataSource, PubFuncs.ToGuid(cboLoad.SelectedValue));
+                grdMain_CellValidated(null, null);
+                return;
+            }
             MatrixID = PubFuncs.ToGuid(cboLoad.SelectedValue);
             LoadMatrixInfo();
         }

@@ -130,7 +130,7 @@ namespace SelvaRa.QBank
                 // one already in use.
                 if (!edited)
                 {
-                    if (PubFuncs.CheckNbrExist(txtNbr.Text, "Matrix", "MatrixNbr"))
+                    if (PubFuncs.CheckNbrExist(txtNbr.Text, "Matrix", "MatrixNbr", DbConnect.CnMain))
                     {
                         MsgBox.Show("Mã ma trận đã có rồi!");
                         txtNbr.Focus();

@@ -486,7 +486,7 @@ namespace SelvaRa.Question
                     }
                     if (!SelvaRa.Scanner.PubVars.IsValid && !SelvaRa.Scanner.PubVars.UseSD)
                     {
-                        var dt = DbConnect.Select("Select count(*) From vQQuestionListBrief");
+                        var dt = DbConnect.Select("Select count(*) From vQQuestionListBrief", DbConnect.CnMain);
                         // Without registration, saving stops once the bank already holds more than
                         // 100 questions.
                         if ((int)dt.Rows[0][0] > 100)

@@ -1,0 +1,305 @@
+extern alias app;
+using System;
+using System.Data;
+using System.Windows.Forms;
+using Aga.Controls.Tree;
+using SelvaRa.Lists;
+using SelvaRa.TreeHelper;
+using Xunit;
+using OleDbParameter = app::System.Data.OleDb.OleDbParameter;
+
+namespace SelvaRa.Tests
+{
+    /// <summary>
+    /// The subject catalogue, the question bank, the matrices and the question editor, driven as
+    /// the catalogue window opens them, on System.dat rows each test makes for itself.
+    /// </summary>
+    public class BankTests
+    {
+        public BankTests()
+        {
+            TestEnv.Start();
+        }
+
+        private static string Code()
+        {
+            return "T" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        }
+
+        private static string NewSubject(string nbr)
+        {
+            string id = PubFuncs.GetNewGUID();
+            DbConnect.ExecSql("Insert Into Subject (SubjectID, SubjectNbr, Descr) Values (?,?,?)", DbConnect.CnMain,
+                new OleDbParameter("id", id), new OleDbParameter("nbr", nbr), new OleDbParameter("d", "Môn " + nbr));
+            return id;
+        }
+
+        private static string NewClass(string sub, string nbr)
+        {
+            string id = PubFuncs.GetNewGUID();
+            DbConnect.ExecSql("Insert Into QClass (ClassID, ClassNbr, Descr, SubjectID) Values (?,?,?,?)", DbConnect.CnMain,
+                new OleDbParameter("id", id), new OleDbParameter("nbr", nbr), new OleDbParameter("d", "Đơn vị " + nbr), new OleDbParameter("s", sub));
+            return id;
+        }
+
+        private static DataTable Sys(string sql, params object[] values)
+        {
+            OleDbParameter[] ps = Array.ConvertAll(values, v => new OleDbParameter("p", v));
+            return DbConnect.Select(sql, DbConnect.CnMain, ps);
+        }
+
+        /// <summary>Fills an editor's text boxes (in the order given) and runs its OK handler.</summary>
+        private static Action<Form> Fill(params string[] fieldsAndValues)
+        {
+            return f =>
+            {
+                for (int i = 0; i < fieldsAndValues.Length; i += 2)
+                    TestEnv.Get<Control>(f, fieldsAndValues[i]).Text = fieldsAndValues[i + 1];
+                TestEnv.Call(f, "bnOK1_Click", null, EventArgs.Empty);
+            };
+        }
+
+        private static SubjectList Catalogue(string selectId)
+        {
+            SubjectList f = new SubjectList();
+            f.Show();
+            if (selectId != null) f.tvMain.SelectedNode = f.tvMain.FindNodeAdv(selectId);
+            return f;
+        }
+
+        private static string NewMatrix(string sub, string nbr, int count)
+        {
+            string id = PubFuncs.GetNewGUID();
+            DbConnect.ExecSql("Insert Into Matrix (MatrixID, MatrixNbr, Descr, NoOfQuestions, SubjectID) Values (?,?,?,?,?)", DbConnect.CnMain,
+                new OleDbParameter("id", id), new OleDbParameter("n", nbr), new OleDbParameter("d", "Ma trận " + nbr),
+                new OleDbParameter("c", count), new OleDbParameter("s", sub));
+            return id;
+        }
+
+        [Fact]
+        public void J25_BankOfTheSelectedSubjectListsItsQuestions()
+        {
+            string sub = NewSubject(Code());
+            string q = PubFuncs.GetNewGUID();
+            DbConnect.ExecSql("Insert Into Question (QuestionID, QuestionNbr, SubjectID, OSubjectID, NoOfAnswers, TheAnswer) Values (?,'0001',?,?,4,2)", DbConnect.CnMain,
+                new OleDbParameter("id", q), new OleDbParameter("s", sub), new OleDbParameter("o", sub));
+            QuestionNode node = null;
+            using (SubjectList f = Catalogue(sub))
+            using (new Dialogs(new Action<Form>(b => { node = (QuestionNode)TestEnv.Get<PmtTree>(b, "tvMain").FindNode(new Guid(q).ToString()); b.Close(); })))
+                TestEnv.Call(f, "mnuBank_Click", null, EventArgs.Empty);
+            Assert.Equal(sub, PublicVars.SubParentID);
+            Assert.Equal("B", node.TheAnswer);
+            Assert.Equal(1, QBank.QBank.QuestionCount);
+        }
+
+        [Fact]
+        public void J26_MatricesOfTheSelectedSubject()
+        {
+            string sub = NewSubject(Code());
+            string m = NewMatrix(sub, Code(), 10);
+            Node node = null;
+            using (SubjectList f = Catalogue(sub))
+            using (new Dialogs(new Action<Form>(b => { node = ((QBank.MatrixList)b).tvMain.FindNode(m); b.Close(); })))
+                TestEnv.Call(f, "mnuMatrix_Click", null, EventArgs.Empty);
+            Assert.IsType<MatrixNode>(node);
+        }
+
+        [Fact]
+        public void J27_AddEditDeleteMatrix()
+        {
+            PublicVars.SubParentID = NewSubject(Code());
+            PublicVars.SubParentDescr = "Toán";
+            string nbr = Code();
+            using (QBank.MatrixList f = new QBank.MatrixList())
+            {
+                f.Show();
+                using (new Dialogs(new Action<Form>(e =>
+                {
+                    TestEnv.Get<Control>(e, "txtNbr").Text = nbr;
+                    TestEnv.Get<Control>(e, "txtDescr").Text = "Giữa kỳ";
+                    TestEnv.Get<NumericUpDown>(e, "nNoOfQuestions").Value = 30;
+                    TestEnv.Call(e, "bnOK_Click", null, EventArgs.Empty);
+                })))
+                    TestEnv.Call(f, "mnuitAddSubject_Click", null, EventArgs.Empty);
+                DataTable t = Sys("Select MatrixID, Descr, NoOfQuestions From Matrix Where MatrixNbr=? And SubjectID=?", nbr, PublicVars.SubParentID);
+                Assert.Equal(30, t.Rows[0]["NoOfQuestions"]);
+                string id = PubFuncs.ToGuid(t.Rows[0][0]);
+                f.tvMain.SelectedNode = f.tvMain.FindNodeAdv(id);
+                using (new Dialogs(new Action<Form>(e =>
+                {
+                    TestEnv.Get<Control>(e, "txtDescr").Text = "Cuối kỳ";
+                    TestEnv.Call(e, "bnOK_Click", null, EventArgs.Empty);
+                })))
+                    TestEnv.Call(f, "mnuitEdit_Click", null, EventArgs.Empty);
+                Assert.Equal("Cuối kỳ", Sys("Select Descr From Matrix Where MatrixID=?", id).Rows[0][0]);
+                f.tvMain.SelectedNode = f.tvMain.FindNodeAdv(id);
+                using (new Dialogs(DialogResult.Yes))
+                    TestEnv.Call(f, "mnuitDelete_Click", null, EventArgs.Empty);
+                Assert.Equal(0, Sys("Select 1 From Matrix Where MatrixID=?", id).Rows.Count);
+                Assert.Equal(0, f.tvMain.DataNodes.Count);
+            }
+        }
+
+        /// <summary>Opens the detail of matrix m from the matrix list, sets its counts and saves.</summary>
+        private static void Detail(string m, Action<QBank.MatrixDetail> edit)
+        {
+            using (QBank.MatrixList f = new QBank.MatrixList())
+            {
+                f.Show();
+                f.tvMain.SelectedNode = f.tvMain.FindNodeAdv(m);
+                using (new Dialogs(new Action<Form>(e =>
+                {
+                    edit((QBank.MatrixDetail)e);
+                    TestEnv.Call(e, "grdMain_CellValidated", null, null);
+                    TestEnv.Call(e, "bnOK_Click", null, EventArgs.Empty);
+                })))
+                    TestEnv.Call(f, "mnuDetail_Click", null, EventArgs.Empty);
+                Assert.Equal(Sys("Select NoOfQuestions From Matrix Where MatrixID=?", m).Rows[0][0].ToString(), ((MatrixNode)f.tvMain.SelectedDataNode).NoOfQuestion);
+            }
+        }
+
+        [Fact]
+        public void J28_MatrixDetailPerUnit_AndLoadedFromAnotherMatrix()
+        {
+            string sub = PublicVars.SubParentID = NewSubject(Code());
+            PublicVars.SubParentDescr = "Toán";
+            string c1 = NewClass(sub, "01"), c2 = NewClass(sub, "02");
+            string a = NewMatrix(sub, Code(), 10), b = NewMatrix(sub, Code(), 10);
+            Detail(a, d =>
+            {
+                DataTable grid = (DataTable)TestEnv.Get<DataGridView>(d, "grdMain").DataSource;
+                Assert.Equal(5, grid.Rows[0]["c"]);
+                grid.Rows[0]["c"] = 3;
+                grid.Rows[1]["c"] = 4;
+            });
+            Assert.Equal(7, Sys("Select NoOfQuestions From Matrix Where MatrixID=?", a).Rows[0][0]);
+            Detail(b, d =>
+            {
+                d.cboLoad.SelectedValue = new Guid(a);
+                TestEnv.Call(d, "bnLoad_Click", null, EventArgs.Empty);
+            });
+            foreach (string m in new[] { a, b })
+            {
+                Assert.Equal(3, Sys("Select Num From MatrixDetail Where MatrixID=? And ClassID=?", m, c1).Rows[0][0]);
+                Assert.Equal(4, Sys("Select Num From MatrixDetail Where MatrixID=? And ClassID=?", m, c2).Rows[0][0]);
+            }
+            Assert.Equal(7, Sys("Select NoOfQuestions From Matrix Where MatrixID=?", b).Rows[0][0]);
+        }
+
+        [Fact]
+        public void J12_CatalogueListsSubjectsWithTheirKnowledgeUnits()
+        {
+            string sub = NewSubject(Code());
+            string cls = NewClass(sub, "01");
+            using (SubjectList f = Catalogue(null))
+            {
+                Node node = f.tvMain.FindNode(sub);
+                Assert.IsType<SubjectNode>(node);
+                Assert.Equal(cls, node.Nodes[0].Id);
+            }
+        }
+
+        [Fact]
+        public void J21_AddSubjectWithItsDefaultUnit()
+        {
+            string nbr = Code();
+            using (SubjectList f = Catalogue(null))
+            using (new Dialogs(Fill("txtNbr", nbr, "txtDescr", "Vật lý")))
+            {
+                TestEnv.Call(f, "mnuitAddSubject_Click", null, EventArgs.Empty);
+                DataTable t = Sys("Select SubjectID, Descr From Subject Where SubjectNbr=?", nbr);
+                Assert.Equal("Vật lý", t.Rows[0]["Descr"]);
+                Assert.Equal("00", Sys("Select ClassNbr From QClass Where SubjectID=?", t.Rows[0][0]).Rows[0][0]);
+                Assert.NotNull(f.tvMain.FindNode(PubFuncs.ToGuid(t.Rows[0][0])));
+            }
+        }
+
+        [Fact]
+        public void J22_EditSubjectAndUnit()
+        {
+            string nbr = Code();
+            string sub = NewSubject(nbr);
+            string cls = NewClass(sub, "01");
+            using (SubjectList f = Catalogue(sub))
+            {
+                using (new Dialogs(Fill("txtDescr", "Hóa học")))
+                    TestEnv.Call(f, "mnuitEdit_Click", null, EventArgs.Empty);
+                f.tvMain.SelectedNode = f.tvMain.FindNodeAdv(cls);
+                using (new Dialogs(Fill("txtNbr", "02")))
+                    TestEnv.Call(f, "mnuitEdit_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal("Hóa học", Sys("Select Descr From Subject Where SubjectID=?", sub).Rows[0][0]);
+            Assert.Equal("02", Sys("Select ClassNbr From QClass Where ClassID=?", cls).Rows[0][0]);
+        }
+
+        [Fact]
+        public void J23_AddKnowledgeUnit()
+        {
+            string sub = NewSubject(Code());
+            using (SubjectList f = Catalogue(sub))
+            using (new Dialogs(Fill("txtNbr", "05", "txtDescr", "Quang học")))
+                TestEnv.Call(f, "mnuClassAdd_Click", null, EventArgs.Empty);
+            Assert.Equal("Quang học", Sys("Select Descr From QClass Where SubjectID=? And ClassNbr='05'", sub).Rows[0][0]);
+        }
+
+        [Fact]
+        public void J24_DeleteSubjectAndUnitButNotUnit00()
+        {
+            string sub = NewSubject(Code());
+            string c00 = NewClass(sub, "00");
+            string c01 = NewClass(sub, "01");
+            using (SubjectList f = Catalogue(c01))
+            {
+                using (new Dialogs(DialogResult.Yes))
+                    TestEnv.Call(f, "mnuitDelete_Click", null, EventArgs.Empty);
+                Assert.Equal(0, Sys("Select 1 From QClass Where ClassID=?", c01).Rows.Count);
+                f.tvMain.SelectedNode = f.tvMain.FindNodeAdv(c00);
+                using (Dialogs d = new Dialogs(DialogResult.Yes, DialogResult.Yes))
+                {
+                    TestEnv.Call(f, "mnuitDelete_Click", null, EventArgs.Empty);
+                    Assert.Contains("Không thể xóa đơn vị mặc định", d.All);
+                }
+                Assert.Equal(1, Sys("Select 1 From QClass Where ClassID=?", c00).Rows.Count);
+                f.tvMain.SelectedNode = f.tvMain.FindNodeAdv(sub);
+                using (new Dialogs(DialogResult.Yes))
+                    TestEnv.Call(f, "mnuitDelete_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal(0, Sys("Select 1 From Subject Where SubjectID=?", sub).Rows.Count);
+        }
+
+        [Fact]
+        public void Delete_RefusedWhileAnExamUsesTheSubjectOrUnit_AskedWhileTheBankHasQuestions()
+        {
+            string sub = NewSubject(Code());
+            string cls = NewClass(sub, "01");
+            string paper = PubFuncs.GetNewGUID();
+            DbConnect.ExecSql("Insert Into Subject (SubjectID, SubjectNbr, ParentID) Values (?,?,?)", new OleDbParameter("id", paper), new OleDbParameter("n", Code()), new OleDbParameter("p", sub));
+            DbConnect.ExecSql("Insert Into Question (QuestionID, SubjectID, ClassID) Values (?,?,?)", new OleDbParameter("id", PubFuncs.GetNewGUID()), new OleDbParameter("s", paper), new OleDbParameter("c", cls));
+            using (SubjectList f = Catalogue(sub))
+            {
+                using (Dialogs d = new Dialogs(DialogResult.Yes, DialogResult.OK))
+                {
+                    TestEnv.Call(f, "mnuitDelete_Click", null, EventArgs.Empty);
+                    Assert.Contains("Môn học đã được ra đề thi", d.All);
+                }
+                f.tvMain.SelectedNode = f.tvMain.FindNodeAdv(cls);
+                using (Dialogs d = new Dialogs(DialogResult.Yes, DialogResult.OK))
+                {
+                    TestEnv.Call(f, "mnuitDelete_Click", null, EventArgs.Empty);
+                    Assert.Contains("Đơn vị kiến thức đã có trong đề thi", d.All);
+                }
+                DbConnect.ExecSql("Delete From Subject Where SubjectID=?", new OleDbParameter("id", paper));
+                DbConnect.ExecSql("Insert Into Question (QuestionID, OSubjectID, SubjectID) Values (?,?,?)", DbConnect.CnMain,
+                    new OleDbParameter("id", PubFuncs.GetNewGUID()), new OleDbParameter("o", sub), new OleDbParameter("s", sub));
+                f.tvMain.SelectedNode = f.tvMain.FindNodeAdv(sub);
+                using (Dialogs d = new Dialogs(DialogResult.Yes, DialogResult.No))
+                {
+                    TestEnv.Call(f, "mnuitDelete_Click", null, EventArgs.Empty);
+                    Assert.Contains("Môn thi đã có câu hỏi", d.All);
+                }
+            }
+            Assert.Equal(1, Sys("Select 1 From Subject Where SubjectID=?", sub).Rows.Count);
+            Assert.Equal(1, Sys("Select 1 From QClass Where ClassID=?", cls).Rows.Count);
+        }
+    }
+}
