@@ -1,11 +1,15 @@
 extern alias app;
 using System;
 using System.Data;
+using System.IO;
 using System.Windows.Forms;
 using Aga.Controls.Tree;
+using Microsoft.Office.Interop.Word;
 using SelvaRa.Lists;
+using SelvaRa.Question;
 using SelvaRa.TreeHelper;
 using Xunit;
+using DataTable = System.Data.DataTable;
 using OleDbParameter = app::System.Data.OleDb.OleDbParameter;
 
 namespace SelvaRa.Tests
@@ -184,6 +188,127 @@ namespace SelvaRa.Tests
                 Assert.Equal(4, Sys("Select Num From MatrixDetail Where MatrixID=? And ClassID=?", m, c2).Rows[0][0]);
             }
             Assert.Equal(7, Sys("Select NoOfQuestions From Matrix Where MatrixID=?", b).Rows[0][0]);
+        }
+
+        /// <summary>
+        /// Opens the question editor on a new question (id null) or on question id, lets work fill
+        /// its document and saves; gives the texts of the dialogs met (answered in order).
+        /// </summary>
+        private static string Edit(string id, Action<QEditor, Document> work, params object[] answers)
+        {
+            using (Dialogs d = new Dialogs(answers))
+            using (QEditor f = new QEditor())
+            {
+                f.IsEdited = id != null;
+                f.QuestionID = id ?? PubFuncs.GetNewGUID();
+                f.Show();
+                work(f, TestEnv.Get<WordApp.WordControl>(f, "oWeb").oWordDoc);
+                TestEnv.Call(f, "bnSave_Click", null, EventArgs.Empty);
+                return d.All;
+            }
+        }
+
+        /// <summary>Types text ("\r" between paragraphs), the first letter of each text in marked underlined.</summary>
+        private static Action<QEditor, Document> Type(string text, params string[] marked)
+        {
+            return (f, doc) =>
+            {
+                doc.Content.Text = text;
+                doc.Content.Font.Underline = WdUnderline.wdUnderlineNone;
+                foreach (string m in marked)
+                {
+                    Range r = doc.Content;
+                    int i = doc.Content.Text.IndexOf(m);
+                    r.SetRange(i, i + 1);
+                    r.Font.Underline = WdUnderline.wdUnderlineSingle;
+                }
+            };
+        }
+
+        private static string Bank()
+        {
+            PublicVars.SubParentDescr = "Địa lý";
+            TreeHelper.ToolTipProvider.conn = DbConnect.CnMain;
+            return PublicVars.SubParentID = NewSubject(Code());
+        }
+
+        [Fact]
+        public void J29_WriteThenEditABankQuestion_ChoicesAndAnswerAsParsed()
+        {
+            string sub = Bank();
+            Edit(null, Type("Thủ đô của Việt Nam là?\rA. Huế\rB. Hà Nội\rC. Đà Nẵng\rD. Vinh", "B. Hà"));
+            DataRow q = Sys("Select * From Question Where OSubjectID=?", sub).Rows[0];
+            Assert.Equal("0001", q["QuestionNbr"]);
+            Assert.Equal(4, q["NoOfAnswers"]);
+            Assert.Equal(2, q["TheAnswer"]);
+            Assert.False((bool)q["GroupYN"]);
+            Assert.NotEqual(DBNull.Value, q["Answer4"]);
+            Assert.Equal(DBNull.Value, q["Answer5"]);
+            Edit(PubFuncs.ToGuid(q["QuestionID"]), Type("Thủ đô của Việt Nam là?\rA. Huế\rB. Hà Nội\rC. Đà Nẵng\rD. Vinh\rE. Hải Phòng", "C. Đà"));
+            q = Sys("Select * From Question Where OSubjectID=?", sub).Rows[0];
+            Assert.Equal(5, q["NoOfAnswers"]);
+            Assert.Equal(3, q["TheAnswer"]);
+        }
+
+        [Fact]
+        public void GroupQuestionSavedToThePaperWithItsChildren()
+        {
+            string code = Code();
+            string paper = PubFuncs.GetNewGUID();
+            DbConnect.ExecSql("Insert Into Subject (SubjectID, SubjectNbr, Descr) Values (?,?,'Đề')", new OleDbParameter("id", paper), new OleDbParameter("n", code));
+            PublicVars.CurPaper = code;
+            PublicVars.SubParentID = NewSubject(Code());
+            TreeHelper.ToolTipProvider.conn = DbConnect.Connection;
+            Edit(null, Type("Đọc đoạn văn sau.\r(<1>) Câu một?\rA. a1\rB. b1\rC. c1\rD. d1\r(<2>) Câu hai?\rA. a2\rB. b2\rC. c2\rD. d2", "B. b1", "D. d2"));
+            DataTable t = DbConnect.Select("Select * From Question Where SubjectID=? Order By ChildOrderNo", new OleDbParameter("s", paper));
+            Assert.Equal(3, t.Rows.Count);
+            Assert.True((bool)t.Rows[0]["GroupYN"]);
+            Assert.Equal(2, t.Rows[0]["NoOfChildren"]);
+            for (int i = 1; i <= 2; i++)
+            {
+                Assert.Equal(t.Rows[0]["QuestionID"], t.Rows[i]["ParentID"]);
+                Assert.Equal(i, t.Rows[i]["ChildOrderNo"]);
+                Assert.Equal(4, t.Rows[i]["NoOfAnswers"]);
+                Assert.Equal(i * 2, t.Rows[i]["TheAnswer"]);
+            }
+        }
+
+        [Fact]
+        public void J30_ImportQuestionsFromAWordFile()
+        {
+            string sub = Bank();
+            string file = Path.Combine(TestEnv.DataDir, "import.doc");
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+            File.WriteAllText(file, @"{\rtf1\ansi Cau 1?\par A. mot\par \ul B\ulnone . hai\par C. ba\par D. bon\par [<br>]\par Cau 2?\par A. mot\par B. hai\par C. ba\par \ul D\ulnone . bon\par}");
+            Edit(null, (f, doc) => TestEnv.Call(f, "bnImport_Click", null, EventArgs.Empty), new Action<Form>(dlg =>
+            {
+                foreach (Control c in dlg.Controls) if (c is ComboBox && c.Text == "") c.Text = file;
+                foreach (Control c in dlg.Controls) if (c is Button && c.Text.Replace("&", "") == "Open") ((Button)c).PerformClick();
+            }));
+            DataTable t = Sys("Select QuestionNbr, TheAnswer From Question Where OSubjectID=? Order By QuestionNbr", sub);
+            Assert.Equal(2, t.Rows.Count);
+            Assert.Equal(2, t.Rows[0]["TheAnswer"]);
+            Assert.Equal("0002", t.Rows[1]["QuestionNbr"]);
+            Assert.Equal(4, t.Rows[1]["TheAnswer"]);
+        }
+
+        [Fact]
+        public void TrialCopyStopsAtAHundredBankQuestions()
+        {
+            string other = NewSubject(Code());
+            for (int i = 0; i < 101; i++)
+                DbConnect.ExecSql("Insert Into Question (QuestionID, SubjectID, OSubjectID) Values (?,?,?)", DbConnect.CnMain,
+                    new OleDbParameter("id", PubFuncs.GetNewGUID()), new OleDbParameter("s", other), new OleDbParameter("o", other));
+            try
+            {
+                string sub = Bank();
+                Assert.Contains("chỉ nhập được 100 câu hỏi", Edit(null, Type("Câu?\rA. 1\rB. 2\rC. 3\rD. 4", "A. 1")));
+                Assert.Equal(0, Sys("Select 1 From Question Where OSubjectID=?", sub).Rows.Count);
+            }
+            finally
+            {
+                DbConnect.ExecSql("Delete From Question Where OSubjectID=?", DbConnect.CnMain, new OleDbParameter("o", other));
+            }
         }
 
         [Fact]
