@@ -293,6 +293,30 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
+        public void BankWindow_AddsThroughTheEditorAndDeletesAQuestion()
+        {
+            string sub = Bank();
+            using (QBank.QBank f = new QBank.QBank())
+            {
+                f.Show();
+                using (new Dialogs(new Action<Form>(e =>
+                {
+                    Type("Câu?\rA. 1\rB. 2\rC. 3\rD. 4", "D. 4")((QEditor)e, TestEnv.Get<WordApp.WordControl>(e, "oWeb").oWordDoc);
+                    TestEnv.Call(e, "bnSave_Click", null, EventArgs.Empty);
+                    e.Close();
+                })))
+                    TestEnv.Call(f, "mnuAdd_Click", null, EventArgs.Empty);
+                PmtTree tree = TestEnv.Get<PmtTree>(f, "tvMain");
+                Assert.Equal("D", ((QuestionNode)tree.DataNodes[0]).TheAnswer);
+                tree.SelectedNode = tree.Root.Nodes[0];
+                using (new Dialogs(DialogResult.Yes))
+                    TestEnv.Call(f, "mnuDelete_Click", null, EventArgs.Empty);
+                Assert.Equal(0, tree.DataNodes.Count);
+            }
+            Assert.Equal(0, Sys("Select 1 From Question Where OSubjectID=?", sub).Rows.Count);
+        }
+
+        [Fact]
         public void TrialCopyStopsAtAHundredBankQuestions()
         {
             string other = NewSubject(Code());
