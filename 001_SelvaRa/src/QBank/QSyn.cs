@@ -14,6 +14,7 @@ namespace SelvaRa.QBank
         public System.Windows.Forms.RadioButton radSynOption1;
         private System.Windows.Forms.RadioButton radSynOption3;
         private IContainer components = null;
+        private SelvaRa.Question.QEditor qEditor;
 
         public QSyn()
         {
@@ -32,12 +33,12 @@ namespace SelvaRa.QBank
 
             if (radSynOption2.Checked)
             {
-                direct = 2;
+                direct = 1;
             }
 
             if (radSynOption3.Checked)
             {
-                direct = 1;
+                direct = 2;
             }
 
             SynAll(PublicVars.SubParentID, PublicVars.CurPaperID, direct);
@@ -62,7 +63,7 @@ namespace SelvaRa.QBank
             DataTable dt = DbConnect.Select("Select QuestionID, QVersion From Question Where ChildYN <> true And SubjectID=" + paperid);
             DataTable dt2, dt3, dt4;
 
-            SelvaRa.Question.QEditor qEditor = new SelvaRa.Question.QEditor();
+            qEditor = new SelvaRa.Question.QEditor();
 
             foreach (DataRow dr in dt.Rows)
             {
@@ -166,6 +167,12 @@ namespace SelvaRa.QBank
                 }
 
                 dtItem.Rows.Add(dr);
+                // Saved as the question editor saves into the bank, with its trial limit.
+                if (SelvaRa.Scanner.PubVars.IsValid || SelvaRa.Scanner.PubVars.UseSD || (int)DbConnect.Select("Select count(*) From vQQuestionListBrief", DbConnect.CnMain).Rows[0][0] <= 100)
+                {
+                    qEditor.OleDbDataAdapter.InsertCommand.Connection = DbConnect.CnMain;
+                    qEditor.OleDbDataAdapter.Update(dtItem);
+                }
             }
         }
         
