@@ -625,6 +625,7 @@ namespace SelvaRa
             DbConnect.ExecSql("Delete From SwapPaperQuestion Where QuestionID in "
                     + "(Select QuestionID From Question Where SubjectID=" + PubFuncs.ToGuid(node.Id) + ")");
             DbConnect.ExecSql("Delete From Question Where SubjectID=" + PubFuncs.ToGuid(node.Id));
+            DbConnect.ExecSql("Delete From SwapPaper Where SubjectID=" + PubFuncs.ToGuid(node.Id));
             DbConnect.ExecSql("Delete From SamplePaperGroup Where PaperID=" + PubFuncs.ToGuid(node.Id));
             // These two tables are keyed by the subject number rather than its id, so they are
             // passed as OLE DB parameters.
