@@ -380,15 +380,18 @@ CREATE VIEW ____ExportHoanvi AS
 SELECT SPPaperNbr AS mamon, SWPaperNbr AS made, cauhoi, cautron, troncl1, troncl2, troncl3, troncl4, troncl5 FROM _SwapInfo;
 
 -- Group of each question of a version, in the version's order and in the standard order.
+-- The standard paper itself goes by its SubjectID (here and in the two views below).
 CREATE VIEW vSwapQuestionGroup AS
 SELECT x.PaperID, q.GroupNo, x.OrderNo, x.QuestionID FROM SwapPaperQuestion x JOIN Question q ON q.QuestionID = x.QuestionID;
 CREATE VIEW vStdQuestionGroup AS
-SELECT sp.PaperID, q.GroupNo, q.TestOrderNo AS OrderNo, q.QuestionID FROM SwapPaper sp JOIN Question q ON q.SubjectID = sp.SubjectID;
+SELECT sp.PaperID, q.GroupNo, q.TestOrderNo AS OrderNo, q.QuestionID FROM SwapPaper sp JOIN Question q ON q.SubjectID = sp.SubjectID
+UNION ALL SELECT q.SubjectID, q.GroupNo, q.TestOrderNo, q.QuestionID FROM Question q;
 
 -- Heading data of a version.
 CREATE VIEW vEPaperInfoAll AS
 SELECT sp.PaperID, sp.PaperNbr, sp.SubjectID, s.SubjectNbr, s.Descr, s.NoOfQuestions, s.ExecuteDate, s.ExecuteTime, s.ExecutingTimeAmt
-FROM SwapPaper sp JOIN Subject s ON s.SubjectID = sp.SubjectID;
+FROM SwapPaper sp JOIN Subject s ON s.SubjectID = sp.SubjectID
+UNION ALL SELECT s.SubjectID, '', s.SubjectID, s.SubjectNbr, s.Descr, s.NoOfQuestions, s.ExecuteDate, s.ExecuteTime, s.ExecutingTimeAmt FROM Subject s;
 
 -- The questions of a version in print order (PublicVars.EPrintPaperContent); TheAnswer is the
 -- position of the right answer in the version, SwapAnswer1..5 the permutation.
@@ -400,7 +403,12 @@ SELECT x.PaperID, x.OrderNo, q.QuestionID, q.QuestionNbr, q.SubjectID, q.ParentI
        x.Answer1 AS SwapAnswer1, x.Answer2 AS SwapAnswer2, x.Answer3 AS SwapAnswer3, x.Answer4 AS SwapAnswer4, x.Answer5 AS SwapAnswer5,
        q.Answer1, q.Answer2, q.Answer3, q.Answer4, q.Answer5,
        q.SkipAnswersYN, q.GroupYN, q.ChildYN, q.NoOfChildren, q.ChildOrderNo, q.GroupNo
-FROM SwapPaperQuestion x JOIN Question q ON q.QuestionID = x.QuestionID;
+FROM SwapPaperQuestion x JOIN Question q ON q.QuestionID = x.QuestionID
+UNION ALL
+SELECT q.SubjectID, q.TestOrderNo, q.QuestionID, q.QuestionNbr, q.SubjectID, q.ParentID, q.Content, q.Question, q.CustomAnswer, q.NoOfAnswers,
+       q.TheAnswer, 1, 2, 3, 4, 5, q.Answer1, q.Answer2, q.Answer3, q.Answer4, q.Answer5,
+       q.SkipAnswersYN, q.GroupYN, q.ChildYN, q.NoOfChildren, q.ChildOrderNo, q.GroupNo
+FROM Question q;
 
 -- PublicVars.ESwapPaperQuestionAll ("... as swpq"): a version's questions with their permutation;
 -- no GroupNo, SubjectID or SkipAnswersYN (the callers take those from Question).

@@ -649,7 +649,7 @@ namespace SelvaRa
 
                 try
                 {
-                    string dir = PublicVars.CurDir + "\\Data\\" + PublicVars.CurExam;
+                    string dir = PublicVars.ExamDir;
                     // The file name is built as exam_paper_nbr.doc inside the exam's data folder.
                     File.Delete(dir + "\\" + PublicVars.CurExam + "_" + PublicVars.CurPaper + "_" + (n.Tag as TreeHelper.SwapPaperNode).Nbr + ".doc");
                 }

@@ -127,7 +127,7 @@ namespace SelvaRa.Exam
                                 new OleDbParameter("oldmade", oldNbr) });
                        // The printed file name includes the old code, so after a rename it no
                        // longer matches and is removed so it gets printed again.
-                       string strFile = PublicVars.ExamDir + "_" + PublicVars.CurPaper + "_" + oldNbr + ".doc";
+                       string strFile = PublicVars.ExamDir + "\\" + PublicVars.CurExam + "_" + PublicVars.CurPaper + "_" + oldNbr + ".doc";
 
                         if (File.Exists(strFile))
                         {
