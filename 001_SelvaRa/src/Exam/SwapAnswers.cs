@@ -40,6 +40,7 @@ namespace SelvaRa.Exam
             Controls.AddRange(new Control[] { lbl, lstAnswers, bnUp, bnDown });
             ClientSize = new Size(260, 200);
             panelHeader.Size = new Size(260, 20);
+            lblTitle.Size = shadow.Size = new Size(250, 20);
             lblTitle.Text = shadow.Text = "Hoán vị lựa chọn";
             LineLabel.Location = new Point(0, 144);
             LineLabel.Size = new Size(260, 2);

@@ -68,6 +68,7 @@ namespace SelvaRa.Question
             bnLock = NewButton("Khóa đề thi", bnLock_Click);
             ClientSize = new Size(640, 470);
             panelHeader.Size = new Size(640, 20);
+            lblTitle.Size = shadow.Size = new Size(630, 20);
             LineLabel.Location = new Point(0, 416);
             LineLabel.Size = new Size(640, 2);
             bnOK1.Visible = false;
