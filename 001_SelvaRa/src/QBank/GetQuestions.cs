@@ -918,7 +918,7 @@ namespace SelvaRa.QBank
                     return;
             }
             Refresh();
-            WaitForm.StartWait(this);
+            Program.StartWait(this);
             fq.OleDbDataAdapter.InsertCommand.Connection = DbConnect.Connection;
             fq.OleDbDataAdapter.UpdateCommand.Connection = DbConnect.Connection;
             SaveQuestions(tvMain.DataNodes);
@@ -933,7 +933,7 @@ namespace SelvaRa.QBank
                     PubFuncs.ToGuid(key), DbConnect.CnMain);
             }
 
-            WaitForm.StopWait();
+            Program.StopWait();
 
             DialogResult = DialogResult.Yes;
             Close();
