@@ -31,24 +31,61 @@ namespace SelvaRa.Tests
         }
 
         /// <summary>A paper of n questions with four movable choices; question i's right choice is (i-1)%4+1.</summary>
-        private string MakePaper(int n)
+        private string MakePaper(int n, int planned = 0)
         {
             string nbr = "WB" + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
             string sub = PubFuncs.GetNewGUID();
             DbConnect.ExecSql("Insert Into Subject (SubjectID, SubjectNbr, Descr, NoOfQuestions, NoOfAnswers, TemplateID, HeaderID, FooterID) Values ("
-                + sub + ",?,'Hoa hoc'," + n + ",4," + PublicVars.DefaultTemplate + "," + PublicVars.DefaultHeader + "," + PublicVars.DefaultFooter + ")", new OleDbParameter("nbr", nbr));
+                + sub + ",?,'Hoa hoc'," + (planned > 0 ? planned : n) + ",4," + PublicVars.DefaultTemplate + "," + PublicVars.DefaultHeader + "," + PublicVars.DefaultFooter + ")", new OleDbParameter("nbr", nbr));
             questions = new string[n];
             for (int i = 1; i <= n; i++)
             {
                 questions[i - 1] = PubFuncs.GetNewGUID();
                 DbConnect.ExecSql("Insert Into Question (QuestionID, QuestionNbr, SubjectID, OSubjectID, Question, Answer1, Answer2, Answer3, Answer4, NoOfAnswers, TheAnswer, TestOrderNo, "
                     + "Answer1SwapYN, Answer2SwapYN, Answer3SwapYN, Answer4SwapYN) Values (" + questions[i - 1] + ",'Q" + i.ToString("00") + "'," + sub + "," + sub + ",?,?,?,?,?,4,"
-                    + ((i - 1) % 4 + 1) + "," + i * 100 + ",true,true,true,true)", new OleDbParameter("q", Rtf("Question " + i + " stem")),
-                    new OleDbParameter("a1", Rtf("q" + i + " a")), new OleDbParameter("a2", Rtf("q" + i + " b")), new OleDbParameter("a3", Rtf("q" + i + " c")), new OleDbParameter("a4", Rtf("q" + i + " d")));
+                    + ((i - 1) % 4 + 1) + "," + i * 100 + ",true,true,true,true)", Enumerable.Range(0, 5).Select(k => new OleDbParameter("p" + k,
+                    Rtf(k == 0 ? "Question " + i + " stem" : "q" + i + " " + (char)('a' + k - 1)))).ToArray());
             }
             PublicVars.CurPaper = nbr;
             ToolTipProvider.conn = DbConnect.Connection;
             return nbr;
+        }
+
+        /// <summary>A bank subject of System.dat, the paper's parent, with n questions of the knowledge unit cls.</summary>
+        private static string[] MakeBank(int n, string cls)
+        {
+            string sub = PublicVars.SubParentID = PubFuncs.GetNewGUID();
+            DbConnect.ExecSql("Insert Into Subject (SubjectID, SubjectNbr, Descr) Values (" + sub + ",'BANK','Ngan hang')", DbConnect.CnMain);
+            string[] ids = new string[n];
+            for (int i = 0; i < n; i++)
+            {
+                ids[i] = PubFuncs.GetNewGUID();
+                DbConnect.ExecSql("Insert Into Question (QuestionID, QuestionNbr, SubjectID, OSubjectID, NoOfAnswers, TheAnswer, DiffID, ClassID) Values ("
+                    + ids[i] + ",'B0" + i + "'," + sub + "," + sub + ",4,1,3," + cls + ")", DbConnect.CnMain);
+            }
+            return ids;
+        }
+
+        private static int Used(string id)
+        {
+            object u = DbConnect.Select("Select Used From Question Where QuestionID=" + id, DbConnect.CnMain).Rows[0][0];
+            return u is DBNull ? 0 : Convert.ToInt32(u);
+        }
+
+        private static List<string> PaperQuestions()
+        {
+            return DbConnect.Select("Select QuestionID From Question Where SubjectID=" + PublicVars.CurPaperID + " Order By TestOrderNo").Rows.Cast<DataRow>().Select(r => PubFuncs.ToGuid(r[0])).ToList();
+        }
+
+        /// <summary>"Chọn câu hỏi" of the workbench: work does the picking in GetQuestions, whose OK runs later (it may ask).</summary>
+        private static void Choose(SBank bank, Action<Form> work, params object[] answers)
+        {
+            using (new Dialogs(new object[] { (Action<Form>)(f =>
+            {
+                work(f);
+                f.BeginInvoke((Action)(() => TestEnv.Call(f, "bnOK1_Click", null, EventArgs.Empty)));
+            }) }.Concat(answers).ToArray()))
+                TestEnv.Call(bank, "bnChoose_Click", null, EventArgs.Empty);
         }
 
         private static byte[] Rtf(string text)
@@ -65,6 +102,15 @@ namespace SelvaRa.Tests
         {
             SwapList list = new SwapList();
             TestEnv.Load(list);
+            return list;
+        }
+
+        /// <summary>The version list of a new paper of n questions with the given number of versions.</summary>
+        private SwapList ListOf(int n, int versions)
+        {
+            MakePaper(n);
+            SwapList list = OpenList();
+            if (versions > 0) Generate(list, versions);
             return list;
         }
 
@@ -87,6 +133,11 @@ namespace SelvaRa.Tests
         private static DataTable Rows(string version)
         {
             return DbConnect.Select("Select * From SwapPaperQuestion Where PaperID=" + PubFuncs.ToGuid(version) + " Order By OrderNo");
+        }
+
+        private static List<string> Order(object version)
+        {
+            return Rows(version.ToString()).Rows.Cast<DataRow>().Select(r => PubFuncs.ToGuid(r["QuestionID"])).ToList();
         }
 
         private static void Select(SwapList list, int version)
@@ -130,9 +181,7 @@ namespace SelvaRa.Tests
         [Fact]
         public void GenSwap_VersionsHoldEveryQuestionOnceAndAnswersMapBack()
         {
-            MakePaper(6);
-            SwapList list = OpenList();
-            Generate(list, 3);
+            SwapList list = ListOf(6, 3);
             DataTable v = Versions();
             Assert.Equal(3, v.Rows.Count);
             Assert.Equal(3, Tree(list, "tvList").DataNodes.Count);
@@ -140,7 +189,7 @@ namespace SelvaRa.Tests
             {
                 Assert.Equal(PublicVars.DefaultHeader, PubFuncs.ToGuid(r["HeaderID"]));
                 DataTable q = Rows(r["PaperID"].ToString());
-                Assert.Equal(questions.OrderBy(x => x), q.Rows.Cast<DataRow>().Select(x => PubFuncs.ToGuid(x["QuestionID"])).OrderBy(x => x));
+                Assert.Equal(questions.OrderBy(x => x), Order(r["PaperID"]).OrderBy(x => x));
                 foreach (DataRow x in q.Rows)
                     Assert.Equal(new[] { 1, 2, 3, 4 }, Enumerable.Range(1, 4).Select(i => Convert.ToInt32(x["Answer" + i])).OrderBy(i => i));
                 foreach (DataRow s in DbConnect.Select("Select dapan, dapanhv, troncl1, troncl2, troncl3, troncl4 From _SwapInfo Where PaperID=" + PubFuncs.ToGuid(r["PaperID"])).Rows)
@@ -152,9 +201,7 @@ namespace SelvaRa.Tests
         [Fact]
         public void Codes_AreUniqueWithinThePaperAndARenameToATakenOneIsRefused()
         {
-            MakePaper(2);
-            SwapList list = OpenList();
-            Generate(list, 10);
+            SwapList list = ListOf(2, 10);
             Generate(list, 10);
             DataTable v = Versions();
             List<string> codes = v.Rows.Cast<DataRow>().Select(r => r["PaperNbr"].ToString()).ToList();
@@ -175,9 +222,8 @@ namespace SelvaRa.Tests
         [Fact]
         public void ESwapPaper_RenamesTheVersionItsKeyAndDropsTheOldPrint()
         {
-            string nbr = MakePaper(2);
-            SwapList list = OpenList();
-            Generate(list, 1);
+            SwapList list = ListOf(2, 1);
+            string nbr = PublicVars.CurPaper;
             Select(list, 0);
             using (new Dialogs(DialogResult.OK)) TestEnv.Call(list, "bnSave_Click", null, EventArgs.Empty);
             DataRow v = Versions().Rows[0];
@@ -205,9 +251,8 @@ namespace SelvaRa.Tests
         [Fact]
         public void DeleteSwap_RemovesTheSelectedVersionAndItsPrint()
         {
-            string nbr = MakePaper(2);
-            SwapList list = OpenList();
-            Generate(list, 2);
+            SwapList list = ListOf(2, 2);
+            string nbr = PublicVars.CurPaper;
             DataRow v = Versions().Rows[0];
             string file = Path.Combine(PublicVars.ExamDir, "SAMPLE_" + nbr + "_" + v["PaperNbr"] + ".doc");
             File.WriteAllText(file, "x");
@@ -223,17 +268,15 @@ namespace SelvaRa.Tests
         [Fact]
         public void AutoSwap_ShufflesInMemoryUntilSaved()
         {
-            MakePaper(8);
-            SwapList list = OpenList();
-            Generate(list, 1);
+            SwapList list = ListOf(8, 1);
             Select(list, 0);
-            string stored = string.Join(",", Rows(Versions().Rows[0]["PaperID"].ToString()).Rows.Cast<DataRow>().Select(r => r["QuestionID"]));
+            List<string> stored = Order(Versions().Rows[0]["PaperID"]);
             TestEnv.Call(list, "bnAutoSwap_Click", null, EventArgs.Empty);
             Assert.True(Enabled(list, "bnSave"));
             Assert.False(Enabled(list, "bnPrint"));
             Assert.Equal(questions.OrderBy(x => x), Tree(list, "tvSwap").DataNodes.Select(n => PubFuncs.ToGuid(n.Id)).OrderBy(x => x));
             using (new Dialogs(DialogResult.No)) TestEnv.Call(list, "CheckToSave");
-            Assert.Equal(stored, string.Join(",", Rows(Versions().Rows[0]["PaperID"].ToString()).Rows.Cast<DataRow>().Select(r => r["QuestionID"])));
+            Assert.Equal(stored, Order(Versions().Rows[0]["PaperID"]));
             Assert.False(Enabled(list, "bnSave"));
             list.Dispose();
         }
@@ -241,9 +284,8 @@ namespace SelvaRa.Tests
         [Fact]
         public void Save_StoresTheOrderAndRebuildsTheShuffleKey()
         {
-            string nbr = MakePaper(5);
-            SwapList list = OpenList();
-            Generate(list, 1);
+            SwapList list = ListOf(5, 1);
+            string nbr = PublicVars.CurPaper;
             Select(list, 0);
             TestEnv.Call(list, "bnAutoSwap_Click", null, EventArgs.Empty);
             List<string> order = Tree(list, "tvSwap").DataNodes.Select(n => PubFuncs.ToGuid(n.Id)).ToList();
@@ -253,7 +295,7 @@ namespace SelvaRa.Tests
                 Assert.Contains("Đã lưu xong đề thi!", d.All);
             }
             DataRow v = Versions().Rows[0];
-            Assert.Equal(order, Rows(v["PaperID"].ToString()).Rows.Cast<DataRow>().Select(r => PubFuncs.ToGuid(r["QuestionID"])));
+            Assert.Equal(order, Order(v["PaperID"]));
             OleDbParameter[] key = { new OleDbParameter("m", nbr), new OleDbParameter("d", v["PaperNbr"]) };
             Assert.Equal(1, DbConnect.Select("Select * From dethi Where mamon=? And made=?", key).Rows.Count);
             DataTable hv = DbConnect.Select("Select cauhoi, cautron From hoanvi Where mamon=? And made=? Order By cautron", key);
@@ -264,9 +306,7 @@ namespace SelvaRa.Tests
         [Fact]
         public void SwapAnswers_OrdersTheChoicesOfAQuestionByHand()
         {
-            MakePaper(2);
-            SwapList list = OpenList();
-            Generate(list, 1);
+            SwapList list = ListOf(2, 1);
             Select(list, 0);
             PmtTree swap = Tree(list, "tvSwap");
             swap.Root.Nodes[0].IsSelected = true;
@@ -281,27 +321,25 @@ namespace SelvaRa.Tests
             Assert.Equal(a2 + a1, q.A1 + q.A2);
             using (new Dialogs(DialogResult.OK)) TestEnv.Call(list, "bnSave_Click", null, EventArgs.Empty);
             DataRow r = Rows(Versions().Rows[0]["PaperID"].ToString()).Rows[0];
-            Assert.Equal(a2 + a1, QUtilsABC(r["Answer1"]) + QUtilsABC(r["Answer2"]));
+            Assert.Equal(new[] { a2[0] - 64, a1[0] - 64 }, new[] { Convert.ToInt32(r["Answer1"]), Convert.ToInt32(r["Answer2"]) });
             list.Dispose();
         }
 
-        private static string QUtilsABC(object n)
+        private static object Locked()
         {
-            return ((char)('A' + Convert.ToInt32(n) - 1)).ToString();
+            return DbConnect.Select("Select Locked From Subject Where SubjectID=" + PublicVars.CurPaperID).Rows[0][0];
         }
 
         [Fact]
         public void LockAndUnlock_InTheVersionList()
         {
-            MakePaper(2);
-            SwapList list = OpenList();
-            Generate(list, 1);
+            SwapList list = ListOf(2, 1);
             TestEnv.Call(list, "bnLock_Click", null, EventArgs.Empty);
-            Assert.Equal(true, DbConnect.Select("Select Locked From Subject Where SubjectID=" + PublicVars.CurPaperID).Rows[0][0]);
+            Assert.Equal(true, Locked());
             Assert.False(Enabled(list, "bnSwapAdd"));
             Assert.True(Enabled(list, "bnUnLock"));
             TestEnv.Call(list, "bnUnLock_Click", null, EventArgs.Empty);
-            Assert.Equal(false, DbConnect.Select("Select Locked From Subject Where SubjectID=" + PublicVars.CurPaperID).Rows[0][0]);
+            Assert.Equal(false, Locked());
             Assert.True(Enabled(list, "bnSwapAdd"));
             list.Dispose();
         }
@@ -309,9 +347,7 @@ namespace SelvaRa.Tests
         [Fact]
         public void LockedPaper_RefusesChanges()
         {
-            MakePaper(2);
-            SwapList list = OpenList();
-            Generate(list, 2);
+            SwapList list = ListOf(2, 2);
             list.Dispose();
             SBank bank = new SBank();
             TestEnv.Load(bank);
@@ -350,9 +386,8 @@ namespace SelvaRa.Tests
         [Fact]
         public void Export_WritesTheAnswerKeysOfAllVersions()
         {
-            string nbr = MakePaper(3);
-            SwapList list = OpenList();
-            Generate(list, 2);
+            SwapList list = ListOf(3, 2);
+            string nbr = PublicVars.CurPaper;
             using (Dialogs d = new Dialogs(DialogResult.OK))
             {
                 TestEnv.Call(list, "bnExport_Click", null, EventArgs.Empty);
@@ -373,9 +408,8 @@ namespace SelvaRa.Tests
         [Fact]
         public void OpenFile_ShowsThePrintedVersionInWord()
         {
-            string nbr = MakePaper(2);
-            SwapList list = OpenList();
-            Generate(list, 1);
+            SwapList list = ListOf(2, 1);
+            string nbr = PublicVars.CurPaper;
             Select(list, 0);
             string code = Versions().Rows[0]["PaperNbr"].ToString();
             using (Dialogs d = new Dialogs(DialogResult.OK))
@@ -396,9 +430,8 @@ namespace SelvaRa.Tests
         [Fact]
         public void ESwapEditor_ReshufflesAndSavesOneVersion()
         {
-            string nbr = MakePaper(4);
-            SwapList list = OpenList();
-            Generate(list, 1);
+            SwapList list = ListOf(4, 1);
+            string nbr = PublicVars.CurPaper;
             list.Dispose();
             DataRow v = Versions().Rows[0];
             string std = PubFuncs.GetNewGUID();
@@ -415,9 +448,82 @@ namespace SelvaRa.Tests
                     TestEnv.Call(ed, "bnSave_Click", null, EventArgs.Empty);
                     Assert.Contains("Đã lưu xong đề thi!", d.All);
                 }
-                Assert.Equal(Tree(ed, "tvSwap").DataNodes.Select(n => PubFuncs.ToGuid(n.Id)), Rows(v["PaperID"].ToString()).Rows.Cast<DataRow>().Select(r => PubFuncs.ToGuid(r["QuestionID"])));
+                Assert.Equal(Tree(ed, "tvSwap").DataNodes.Select(n => PubFuncs.ToGuid(n.Id)), Order(v["PaperID"]));
             }
             Assert.Equal(4, DbConnect.Select("Select * From hoanvi Where mamon=? And made=?", new OleDbParameter("m", nbr), new OleDbParameter("d", v["PaperNbr"])).Rows.Count);
+        }
+
+        [Fact]
+        public void GetQuestions_PicksBankQuestionsByHand()
+        {
+            MakePaper(0, 2);
+            string[] bank = MakeBank(3, PublicVars.DefaultClass);
+            SBank sb = new SBank();
+            TestEnv.Load(sb);
+            Choose(sb, f =>
+            {
+                PmtTree left = Tree(f, "tvLeft");
+                Assert.Equal(3, left.DataNodes.Count);
+                left.FindNodeAdv(new Guid(bank[2]).ToString()).IsSelected = true;
+                left.FindNodeAdv(new Guid(bank[0]).ToString()).IsSelected = true;
+                TestEnv.Call(f, "tvLeft_NodeMouseDoubleClick", null, null);
+                Assert.Single(left.DataNodes);
+            });
+            Assert.Equal(new[] { bank[0], bank[2] }.OrderBy(x => x), PaperQuestions().OrderBy(x => x));
+            Assert.Equal(new[] { 1, 0, 1 }, bank.Select(Used));
+            Assert.Equal(2, sb.tvMain.DataNodes.Count);
+            Assert.Equal(2, PublicVars.RealNumOfQuests);
+            sb.Dispose();
+        }
+
+        [Fact]
+        public void GetQuestions_DropsQuestionsFromThePaperOnSave()
+        {
+            MakePaper(0, 2);
+            string[] bank = MakeBank(2, PublicVars.DefaultClass);
+            SBank sb = new SBank();
+            TestEnv.Load(sb);
+            Choose(sb, f =>
+            {
+                foreach (TreeNodeAdv n in Tree(f, "tvLeft").Root.Nodes.ToList()) n.IsSelected = true;
+                TestEnv.Call(f, "mnuSelect_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(2, PaperQuestions().Count);
+            string removed = null;
+            Choose(sb, f =>
+            {
+                Tree(f, "tvMain").Root.Nodes[0].IsSelected = true;
+                removed = PubFuncs.ToGuid(Tree(f, "tvMain").SelectedDataNode.Id);
+                TestEnv.Call(f, "mnuRemove_Click", null, EventArgs.Empty);
+            }, DialogResult.Yes);
+            Assert.Equal(bank.Where(b => b != removed), PaperQuestions());
+            Assert.Equal(bank.Select(b => b == removed ? 0 : 1), bank.Select(Used));
+            Assert.Equal(1, PublicVars.RealNumOfQuests);
+            sb.Dispose();
+        }
+
+        [Fact]
+        public void GetQuestions_AutoSelectsFromAMatrixOnlyUnusedQuestions()
+        {
+            MakePaper(0, 3);
+            string cls = PubFuncs.GetNewGUID(), m = PubFuncs.GetNewGUID();
+            string[] bank = MakeBank(5, cls);
+            DbConnect.ExecSql("Insert Into QClass (ClassID, ClassNbr, Descr, SubjectID) Values (" + cls + ",'01','Chuong 1'," + PublicVars.SubParentID + ")", DbConnect.CnMain);
+            DbConnect.ExecSql("Insert Into Matrix (MatrixID, MatrixNbr, Descr, NoOfQuestions, SubjectID) Values (" + m + ",'M1','Giua ky',3," + PublicVars.SubParentID + ")", DbConnect.CnMain);
+            DbConnect.ExecSql("Insert Into MatrixDetail (MatrixID, ClassID, Num, Type) Values (" + m + "," + cls + ",3,0)", DbConnect.CnMain);
+            DbConnect.ExecSql("Update Question Set Used=1 Where QuestionID=" + bank[0], DbConnect.CnMain);
+            SBank sb = new SBank();
+            TestEnv.Load(sb);
+            Choose(sb, f => TestEnv.Call(f, "bnAutoSelect_Click", null, EventArgs.Empty), (Action<Form>)(d =>
+            {
+                TestEnv.Get<CheckBox>(d, "chkFreeOnly").Checked = true;
+                TestEnv.Call(d, "bnOK_Click", null, EventArgs.Empty);
+            }));
+            List<string> chosen = PaperQuestions();
+            Assert.Equal(3, chosen.Count);
+            Assert.DoesNotContain(bank[0], chosen);
+            Assert.All(chosen, q => Assert.Equal(1, Used(q)));
+            sb.Dispose();
         }
     }
 }

@@ -798,7 +798,7 @@ namespace SelvaRa.QBank
                     }
 
 
-                    if (tvMain.FindNode(PubFuncs.ToGuid(source.Rows[i]["QuestionID"])) == null)
+                    if (tvMain.FindNode(source.Rows[i]["QuestionID"].ToString()) == null)
                     {
                         if (source.Rows[i]["GroupYN"].ToString() == "True" && dr["GroupYN"].ToString() != "True")
                         {
@@ -928,6 +928,8 @@ namespace SelvaRa.QBank
             foreach (object key in QuestionList.Keys)
             {
                 DbConnect.ExecSql("Delete From Question Where QuestionID=" +
+                    PubFuncs.ToGuid(key) + " And SubjectID=" + PublicVars.CurPaperID, DbConnect.Connection);
+                DbConnect.ExecSql("Delete From Question Where ParentID=" +
                     PubFuncs.ToGuid(key) + " And SubjectID=" + PublicVars.CurPaperID, DbConnect.Connection);
                 DbConnect.ExecSql("Update Question Set Used=Used-1 Where Used is not null And Used>0 And QuestionID=" +
                     PubFuncs.ToGuid(key), DbConnect.CnMain);

@@ -7,6 +7,7 @@ using Aga.Controls.Tree;
 using Aga.Controls.Tree.NodeControls;
 using SelvaRa.Lists;
 using SelvaRa.Print;
+using SelvaRa.QBank;
 using SelvaRa.Sample;
 using SelvaRa.TreeHelper;
 
@@ -133,7 +134,7 @@ namespace SelvaRa.Question
 
         private void bnChoose_Click(object sender, EventArgs e)
         {
-            LoadPaper();
+            if (ShowForm(new GetQuestions(tvMain)) == DialogResult.Yes) LoadPaper();
         }
 
         private void bnSwap_Click(object sender, EventArgs e)
