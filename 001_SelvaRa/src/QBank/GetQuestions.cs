@@ -798,7 +798,7 @@ namespace SelvaRa.QBank
                     }
 
 
-                    if (tvMain.FindNode(PubFuncs.ToGuid(source.Rows[i]["QuestionID"])) == null)
+                    if (tvMain.FindNode(source.Rows[i]["QuestionID"].ToString()) == null)
                     {
                         if (source.Rows[i]["GroupYN"].ToString() == "True" && dr["GroupYN"].ToString() != "True")
                         {
@@ -918,7 +918,7 @@ namespace SelvaRa.QBank
                     return;
             }
             Refresh();
-            WaitForm.StartWait(this);
+            Program.StartWait(this);
             fq.OleDbDataAdapter.InsertCommand.Connection = DbConnect.Connection;
             fq.OleDbDataAdapter.UpdateCommand.Connection = DbConnect.Connection;
             SaveQuestions(tvMain.DataNodes);
@@ -929,11 +929,13 @@ namespace SelvaRa.QBank
             {
                 DbConnect.ExecSql("Delete From Question Where QuestionID=" +
                     PubFuncs.ToGuid(key) + " And SubjectID=" + PublicVars.CurPaperID, DbConnect.Connection);
+                DbConnect.ExecSql("Delete From Question Where ParentID=" +
+                    PubFuncs.ToGuid(key) + " And SubjectID=" + PublicVars.CurPaperID, DbConnect.Connection);
                 DbConnect.ExecSql("Update Question Set Used=Used-1 Where Used is not null And Used>0 And QuestionID=" +
                     PubFuncs.ToGuid(key), DbConnect.CnMain);
             }
 
-            WaitForm.StopWait();
+            Program.StopWait();
 
             DialogResult = DialogResult.Yes;
             Close();
