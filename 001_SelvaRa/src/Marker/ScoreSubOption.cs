@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using PmtSoft.Windows.Forms;
 using DocHelper;
-using People;
 using PmtSoft.Data;
 using PmtSoft.Utilities;
 using SelvaRa.Properties;
