@@ -32,10 +32,17 @@ namespace SelvaRa
 
         private static Form waitForm;
 
+        /// <summary>
+        /// Reads the settings (which opens System.dat and the current exam through DbConnect), then
+        /// runs the main window.
+        /// </summary>
         [STAThread]
         static void Main()
         {
             Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            PubFuncs.LoadPubVars();
+            Application.Run(new MainFormMix());
         }
     }
 }
