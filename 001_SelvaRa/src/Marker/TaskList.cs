@@ -778,7 +778,7 @@ namespace SelvaRa.Marker
         private int AutoCorrectSwaps()
         {
             DataTable src = (DataTable)this.grid.DataSource;
-            DataRow[] rowArray = src.Select("loide=true");
+            DataRow[] rowArray = src.Select("loide='X'");
             DataTable dsde = DbConnect.Select("Select * From dethi Where mamon=?", new OleDbParameter[] { new OleDbParameter("?", PublicVars.CurPaper) });
             int num = 0;
             foreach (DataRow row in rowArray)
