@@ -302,8 +302,7 @@ namespace SelvaRa
 
         /// <summary>
         /// Returns false only when a selected non-SAMPLE subject has a SwapPaper row marked as
-        /// locked. The first selected subject with no SwapPaper row ends the scan with true, and
-        /// later subjects are not checked.
+        /// locked. A subject with no SwapPaper row is skipped, so every selected subject is checked.
         /// </summary>
         private bool CheckDelete(string idName)
         {          
@@ -314,7 +313,7 @@ namespace SelvaRa
                     var tb = DbConnect.Select("Select LockedYN From SwapPaper Where " + idName + "=" +
                         PubFuncs.ToGuid((node.Tag as Node).Id));
 
-                    if (tb.Rows.Count == 0) return true;
+                    if (tb.Rows.Count == 0) continue;
                     else if (tb.Rows[0]["LockedYN"].ToString() == true.ToString()) return false;
                 }
             }
@@ -740,6 +739,7 @@ namespace SelvaRa
                 return;
             }
 
+            tvExam.ClearSelection();
             // This is the fixed id of the SAMPLE exam. It is lowercased so that it matches the id
             // form stored on the nodes.
             PublicVars.CurExamID = "{606C050C-3891-4CE3-9DA9-AC6D3C4CC53C}".ToLower();

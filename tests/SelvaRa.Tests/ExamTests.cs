@@ -231,6 +231,21 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
+        public void EditStandardPaper_ANewCodeDeletesItsPrintedPapers()
+        {
+            string exam = NewExam();
+            string sub = BankSubject();
+            SavePaper(null, sub, "DIA", "Địa", 40, 60);
+            string id = PublicVars.CurPaperID;
+            string[] printed = { Path.Combine(PublicVars.ExamDir, exam + "_DIA_DEGOC.doc"), Path.Combine(PublicVars.ExamDir, exam + "_DIA_DECHUAN.doc") };
+            foreach (string f in printed) File.WriteAllText(f, "đề");
+            Assert.Equal("", SavePaper(id, null, "DIA", "Địa lý", 40, 60));
+            Assert.True(File.Exists(printed[0]) && File.Exists(printed[1]));
+            Assert.Contains("Mã môn thi thay đổi, các file đề thi gốc và đề thi chuẩn đã hủy.", SavePaper(id, null, "DIA11", "Địa lý", 40, 60));
+            Assert.False(File.Exists(printed[0]) || File.Exists(printed[1]));
+        }
+
+        [Fact]
         public void AddStandardPaper_RefusesADuplicateCode()
         {
             NewExam();

@@ -162,6 +162,44 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
+        public void DeletePapers_RefusedWhenAnySelectedPaperIsLocked()
+        {
+            using (MainFormMix main = Open("SAMPLE"))
+            using (Dialogs d = new Dialogs(DialogResult.OK))
+            {
+                string free = PubFuncs.GetNewGUID(), locked = PubFuncs.GetNewGUID();
+                DbConnect.ExecSql("Insert Into Subject (SubjectID, SubjectNbr) Values (" + free + ", 'FREE1')");
+                DbConnect.ExecSql("Insert Into Subject (SubjectID, SubjectNbr) Values (" + locked + ", 'LOCK1')");
+                DbConnect.ExecSql("Insert Into SwapPaper (PaperID, SubjectID, PaperNbr, LockedYN) Values (" + PubFuncs.GetNewGUID() + "," + locked + ", '301', true)");
+                TestEnv.Call(main, "InitSubList");
+                Select(main, "tvSubject", free);
+                Tree(main, "tvSubject").FindNodeAdv(locked.ToLower()).IsSelected = true;
+                TestEnv.Call(main, "bnSubDelete_Click", null, EventArgs.Empty);
+                Assert.Contains("Môn thi đã bị khóa, cần mở khóa trước khi hủy!", d.All);
+                Assert.True(PubFuncs.CheckNbrExist("FREE1", "Subject", "SubjectNbr"));
+                Assert.True(PubFuncs.CheckNbrExist("LOCK1", "Subject", "SubjectNbr"));
+            }
+        }
+
+        [Fact]
+        public void RestoreSample_MakesSampleAloneSelectedAndCurrent()
+        {
+            string exam = "RS" + DateTime.Now.Ticks % 100000;
+            string examId = AddExam(exam);
+            using (MainFormMix main = Open("SAMPLE"))
+            using (new Dialogs(DialogResult.Yes, DialogResult.OK))
+            {
+                TestEnv.Call(main, "InitExamList");
+                Select(main, "tvExam", examId);
+                Assert.Equal(exam, PublicVars.CurExam);
+                TestEnv.Call(main, "mnuExamRestore_Click", null, EventArgs.Empty);
+                Assert.Equal(1, Tree(main, "tvExam").SelectedNodes.Count);
+                Assert.Equal("SAMPLE", (Tree(main, "tvExam").SelectedDataNode as ExamNode).Nbr);
+                Assert.Equal("SAMPLE", PublicVars.CurExam);
+            }
+        }
+
+        [Fact]
         public void PackAndHelpReportWhatTheyDid()
         {
             using (MainFormMix main = Open("SAMPLE"))

@@ -187,6 +187,7 @@ namespace SelvaRa.Lists
             // The ID column holds Guids, so the string literal is converted before comparing. The
             // filter leaves exactly the row being edited as Current.
             bindData.Filter = "[SubjectID]=Convert('" + SubjectID + "','System.Guid')";
+            oldNbr = ((DataRowView)bindData.Current)["SubjectNbr"].ToString();
 
             txtNbr.DataBindings.Add("Text", bindData, "SubjectNbr",true, DataSourceUpdateMode.OnValidation);
             txtDescr.DataBindings.Add("Text", bindData, "Descr", true, DataSourceUpdateMode.OnValidation);
@@ -361,12 +362,12 @@ namespace SelvaRa.Lists
                 }
                 if (oldNbr != txtNbr.Text)
                 {
-                    // Generated documents sit beside the exam folder, not inside it, and are named
-                    // ExamDir_code_degoc.doc and ExamDir_code_dechuan.doc.
-                    string p1 = PublicVars.ExamDir + "_" + PublicVars.CurPaper+"_";
+                    // Printed papers sit in the exam folder, named exam_code_DEGOC.doc and
+                    // exam_code_DECHUAN.doc.
+                    string p1 = PublicVars.ExamDir + "\\" + PublicVars.CurExam + "_" + oldNbr + "_";
                     try
                     {
-                        DirectoryInfo di = new DirectoryInfo(PublicVars.ExamDir +"\\"+PublicVars.CurPaper);
+                        DirectoryInfo di = new DirectoryInfo(PublicVars.ExamDir +"\\"+oldNbr);
                         // The move fails if the target folder already exists or the source is
                         // missing, and that failure is ignored.
                         di.MoveTo(PublicVars.ExamDir + "\\" + txtNbr.Text.Trim());
@@ -375,16 +376,16 @@ namespace SelvaRa.Lists
 
                     // The user is told only when at least one old document existed. Each delete is
                     // tried on its own so one failure does not block the other.
-                    if (File.Exists(p1 + "degoc.doc") || File.Exists(p1 + "dechuan.doc"))
+                    if (File.Exists(p1 + "DEGOC.doc") || File.Exists(p1 + "DECHUAN.doc"))
                     {
                         try
                         {
-                            File.Delete(p1 + "degoc.doc");
+                            File.Delete(p1 + "DEGOC.doc");
                         }
                         catch { }
                         try
                         {
-                            File.Delete(p1 + "dechuan.doc");
+                            File.Delete(p1 + "DECHUAN.doc");
                         }
                         catch { }
                         MsgBox.Show("Mã môn thi thay đổi, các file đề thi gốc và đề thi chuẩn đã hủy.\nCần in lại đề thi gốc và đề thi chuẩn (với mã đề thi mới).");
