@@ -82,10 +82,17 @@ namespace SelvaRa.Tests
         {
             return e =>
             {
-                ((EditorForm)e).txtCodeNew.Text = sbd;
-                if (code != null) TestEnv.Get<ComboBox>(e, "txtQNew").Text = code;
-                TestEnv.Call(TestEnv.Get<SplitContainer>(e, "spMain").Panel2.Controls[0], "OnKeyDown", new KeyEventArgs(answer));
-                TestEnv.Call(e, "bnOK_Click", null, EventArgs.Empty);
+                try
+                {
+                    ((EditorForm)e).txtCodeNew.Text = sbd;
+                    if (code != null) TestEnv.Get<ComboBox>(e, "txtQNew").Text = code;
+                    TestEnv.Call(TestEnv.Get<SplitContainer>(e, "spMain").Panel2.Controls[0], "OnKeyDown", new KeyEventArgs(answer));
+                    TestEnv.Call(e, "bnOK_Click", null, EventArgs.Empty);
+                }
+                finally
+                {
+                    if (e.DialogResult == DialogResult.None) e.DialogResult = DialogResult.Cancel;
+                }
             };
         }
 
@@ -139,6 +146,44 @@ namespace SelvaRa.Tests
                 Assert.Equal(3, grid.RowCount);
             }
             Assert.Equal(3, DbConnect.Select("Select * From baithi Where mamon=? And xoa=0 And sbd1='' And traloi1=''", new P("a", PublicVars.CurPaper)).Rows.Count);
+        }
+
+        [Fact]
+        public void AddSheet_AfterADeleteTakesTheNextFreeNumber()
+        {
+            Paper(4);
+            Codes("101");
+            Sheets("000001 101 ABCD", "000002 101 ABCD", "000003 101 ABCD");
+            DataGridView grid;
+            using (TaskList f = Tasks(out grid))
+            {
+                Select(grid, 1);
+                using (new Dialogs(DialogResult.Yes))
+                    TestEnv.Call(f, "bnDelete_Click", null, EventArgs.Empty);
+                using (new Dialogs(Edit("000004", "101", Keys.B)))
+                    TestEnv.Call(f, "bnNew_Click", null, EventArgs.Empty);
+                Assert.Equal(new object[] { "000004", 1 }, Row("sbd1,xoa", 4));
+                Assert.Equal(3, grid.RowCount);
+            }
+        }
+
+        [Fact]
+        public void Import_ShowsTheLotSelectorOnceThereAreTwoLots()
+        {
+            Paper(4, "pfsbd=43, pnsbd=6, pfmade=50, pnmade=3, pftraloi=53, pntraloi=4, pfimage=12, pnimage=30");
+            foreach (string lot in new[] { "L1", "L2" })
+                File.WriteAllText((PublicVars.ExamDir + "\\" + PublicVars.CurPaper + "_" + lot + ".txt").Replace('\\', '/'), "   1     1 " + "a.png".PadRight(30) + " 100001 101ABCD\n");
+            DataGridView grid;
+            using (TaskList f = Tasks(out grid))
+            {
+                Assert.False(TestEnv.Get<Control>(f, "cboLo").Visible);
+                using (Dialogs d = new Dialogs(DialogResult.OK))
+                {
+                    TestEnv.Call(f, "bnImport_Click", null, EventArgs.Empty);
+                    Assert.Contains("Đã import được 2 lô chấm.", d.All);
+                }
+                Assert.True(TestEnv.Get<Control>(f, "lblLo").Visible && TestEnv.Get<Control>(f, "cboLo").Visible);
+            }
         }
 
         [Fact]
@@ -356,6 +401,27 @@ namespace SelvaRa.Tests
                 }
             }
             Assert.Equal("ABCD 0 0", KeyText());
+        }
+
+        [Fact]
+        public void DAnswers_TypedAnswersAreUpperCasedAndDigitsBecomeLetters()
+        {
+            Paper(4);
+            using (DAnswers f = new DAnswers())
+            {
+                f.Show();
+                DataGridView grid = TestEnv.Get<DataGridView>(f, "grid");
+                for (int i = 0; i < 4; i++)
+                {
+                    grid.CurrentCell = grid[2, i];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "d3b1"[i].ToString();
+                    grid.CurrentCell = grid[3, i];
+                }
+                using (new Dialogs(DialogResult.No))
+                    TestEnv.Call(f, "bnOK_Click", null, EventArgs.Empty);
+            }
+            Assert.StartsWith("DCBA ", KeyText());
         }
 
         private static string KeyText()

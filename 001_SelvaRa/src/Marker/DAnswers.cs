@@ -491,6 +491,8 @@ namespace SelvaRa.Marker
             this.grid.Size = new Size(754, 462);
             this.grid.TabIndex = 1;
             this.grid.CellValidated += new DataGridViewCellEventHandler(this.grid_CellValidated);
+            // Mono raises CellValidated before the typed value is in the cell; CellEndEdit comes after it.
+            this.grid.CellEndEdit += new DataGridViewCellEventHandler(this.grid_CellValidated);
             this.grid.CellValidating += new DataGridViewCellValidatingEventHandler(this.grid_CellValidating);
             // 
             // Column2

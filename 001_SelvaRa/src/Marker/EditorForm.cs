@@ -45,10 +45,10 @@ namespace SelvaRa.Marker
                     // A new sheet starts with one '-' per question. For example, 5 questions give
                     // "-----".
                     Answers = "".PadLeft(PublicVars.NumOfQuests, '-');
-                    // A new record takes the grid's current row count as its order number. Because
-                    // mautin is the key used on save, this number has to match the row being
-                    // added.
-                    txtOrder.Text = value.DataGridView.RowCount.ToString();
+                    // A new record takes the number after the paper's highest mautin, deleted and
+                    // hidden sheets included, because mautin is the key used on save.
+                    object max = DbConnect.Select("Select max(mautin) from baithi where mamon=?", new OleDbParameter[] { new OleDbParameter("?", PublicVars.CurPaper) }).Rows[0][0];
+                    txtOrder.Text = (max == DBNull.Value ? 1 : Convert.ToInt32(max) + 1).ToString();
                 }
                 // Column layout from the end of the row: Count-3 holds the candidate number,
                 // Count-2 the test version, and Count-1 the answers.

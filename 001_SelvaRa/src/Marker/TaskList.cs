@@ -180,6 +180,7 @@ namespace SelvaRa.Marker
             }
             else
             {
+                this.lblLo.Visible = this.cboLo.Visible = true;
                 // Index 0 is the "all" entry. cboLo_SelectedIndexChanged treats index 0 or below
                 // as no batch filter, so its id is never used.
                 DataRow row = src.NewRow();
