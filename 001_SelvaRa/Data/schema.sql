@@ -62,11 +62,13 @@ CREATE TABLE MentalityType (
     SubjectID GUID COLLATE NOCASE,
     Descr TEXT COLLATE NOCASE
 );
+-- Every subject's default unit "00" has the ClassID PublicVars.DefaultClass.
 CREATE TABLE QClass (
-    ClassID GUID NOT NULL COLLATE NOCASE PRIMARY KEY,
+    ClassID GUID NOT NULL COLLATE NOCASE,
     ClassNbr TEXT COLLATE NOCASE,
     Descr TEXT COLLATE NOCASE,
-    SubjectID GUID COLLATE NOCASE
+    SubjectID GUID COLLATE NOCASE,
+    PRIMARY KEY (ClassID, SubjectID)
 );
 CREATE TABLE Matrix (
     MatrixID GUID NOT NULL COLLATE NOCASE PRIMARY KEY,
@@ -81,7 +83,7 @@ CREATE TABLE MatrixDetail (
     Num INTEGER,
     Type INTEGER,
     MentalID GUID COLLATE NOCASE,
-    DiffID INTEGER,
+    DiffID INTEGER DEFAULT 0,
     GroupYN BOOLEAN NOT NULL ON CONFLICT REPLACE DEFAULT 0
 );
 
@@ -334,8 +336,10 @@ CREATE VIEW vQQuestionListBrief AS
 SELECT q.QuestionID, q.QuestionNbr, q.SubjectID, q.OSubjectID, q.ParentID, q.NoOfAnswers, q.TheAnswer, q.SkipAnswersYN,
        q.Answer1SwapYN, q.Answer2SwapYN, q.Answer3SwapYN, q.Answer4SwapYN, q.Answer5SwapYN,
        q.GroupYN, q.ChildYN, q.ChildSwapYN, q.NoOfChildren, q.ChildOrderNo, q.GroupNo, q.TestOrderNo,
-       q.ClassID, c.ClassNbr, q.DiffID, d.Descr AS Diff, q.MentalityTypeID, q.QVersion, q.Used
-FROM Question q LEFT JOIN QClass c ON c.ClassID = q.ClassID LEFT JOIN DiffDegree d ON d.DiffID = q.DiffID
+       q.ClassID, COALESCE((SELECT c.ClassNbr FROM QClass c WHERE c.ClassID = q.ClassID AND c.SubjectID = q.SubjectID),
+                           (SELECT c.ClassNbr FROM QClass c WHERE c.ClassID = q.ClassID)) AS ClassNbr,
+       q.DiffID, d.Descr AS Diff, q.MentalityTypeID, q.QVersion, q.Used
+FROM Question q LEFT JOIN DiffDegree d ON d.DiffID = q.DiffID
 WHERE q.ChildYN = 0;
 
 -- Sheets with the hand corrections applied (traloi0 = as scanned) and the columns the marking grid fills.
@@ -457,7 +461,7 @@ INSERT INTO DiffDegree VALUES (2, 'Dễ');
 INSERT INTO DiffDegree VALUES (3, 'Trung bình');
 INSERT INTO DiffDegree VALUES (4, 'Khó');
 INSERT INTO DiffDegree VALUES (5, 'Rất khó');
--- The default knowledge unit "00": ClassID = PublicVars.DefaultClass.
+-- The default knowledge unit "00" of questions filed under no subject's unit.
 INSERT INTO QClass (ClassID, ClassNbr, Descr) VALUES ('5f0c3e2a-0c1d-4b6e-9a00-000000000000', '00', 'Mặc định');
 
 COMMIT;

@@ -132,7 +132,8 @@ namespace SelvaRa.Question
 
         /// <summary>
         /// Checks (when check is set) and reads one question with its choices into row: the stem,
-        /// each choice, their count, the marked correct choice and the widest choice.
+        /// each choice, their count, the marked correct choice (when none is marked, the one the row
+        /// holds stays) and the widest choice.
         /// </summary>
         private static bool Single(Range range, DataRow row, String msg, bool check, bool skip, ref String warnings)
         {
@@ -142,7 +143,7 @@ namespace SelvaRa.Question
             while (!skip && no < AnswersPos.Length && AnswersPos[no] >= 0) no++;
             for (int j = no; j < AnswersPos.Length; j++) AnswersPos[j] = -1;
             int theAnswer = no > 0 ? GetTheAnswer(range) : 0;
-            Clear(row, skip ? miDefaultNoOfAnswers : no, theAnswer, skip);
+            Clear(row, skip ? miDefaultNoOfAnswers : no, theAnswer > 0 || row["TheAnswer"] == DBNull.Value ? theAnswer : Convert.ToInt32(row["TheAnswer"]), skip);
             Range stem = Dup(range);
             row["Question"] = SGetQuestion(stem) ? WordCommon.ReadFromWord() : new byte[0];
             int max = 0;

@@ -190,6 +190,53 @@ namespace SelvaRa.Tests
             Assert.Equal(7, Sys("Select NoOfQuestions From Matrix Where MatrixID=?", b).Rows[0][0]);
         }
 
+        /// <summary>Types each count into the count cell of its row and leaves the cell, as a user does.</summary>
+        private static void TypeCounts(QBank.MatrixDetail d, params string[] counts)
+        {
+            DataGridView g = TestEnv.Get<DataGridView>(d, "grdMain");
+            for (int i = 0; i < counts.Length; i++)
+            {
+                g.CurrentCell = g[3, i];
+                g.BeginEdit(true);
+                g.EditingControl.Text = counts[i];
+                g.CurrentCell = g[1, i];
+            }
+        }
+
+        [Fact]
+        public void MatrixDetail_TotalFollowsTheTypedCounts()
+        {
+            string sub = PublicVars.SubParentID = NewSubject(Code());
+            PublicVars.SubParentDescr = "Toán";
+            foreach (string c in new[] { "01", "02", "03" }) NewClass(sub, c);
+            string m = NewMatrix(sub, Code(), 10);
+            string shown = null;
+            Detail(m, d =>
+            {
+                TypeCounts(d, "0", "6", "4");
+                shown = d.txtSum.Text;
+            });
+            Assert.Equal("10", shown);
+            Assert.Equal(10, Convert.ToInt32(Sys("Select Sum(Num) From MatrixDetail Where MatrixID=?", m).Rows[0][0]));
+        }
+
+        [Fact]
+        public void MatrixDetail_GroupFlagOfAPlainMatrixRowIsSaved()
+        {
+            string sub = PublicVars.SubParentID = NewSubject(Code());
+            PublicVars.SubParentDescr = "Toán";
+            string c1 = NewClass(sub, "01");
+            string m = NewMatrix(sub, Code(), 4);
+            Detail(m, d =>
+            {
+                DataGridView g = TestEnv.Get<DataGridView>(d, "grdMain");
+                System.Drawing.Rectangle r = g.GetCellDisplayRectangle(3, 0, false);
+                TestEnv.Call(d, "grdMain_MouseDown", g, new MouseEventArgs(MouseButtons.Right, 1, r.X + 2, r.Y + 2, 0));
+                TestEnv.Get<ToolStripMenuItem>(d, "mnuGroupYN").PerformClick();
+            });
+            Assert.Equal(true, Sys("Select GroupYN From MatrixDetail Where MatrixID=? And ClassID=?", m, c1).Rows[0][0]);
+        }
+
         /// <summary>
         /// Opens the question editor on a new question (id null) or on question id, lets work fill
         /// its document and saves; gives the texts of the dialogs met (answered in order).
@@ -248,6 +295,61 @@ namespace SelvaRa.Tests
             q = Sys("Select * From Question Where OSubjectID=?", sub).Rows[0];
             Assert.Equal(5, q["NoOfAnswers"]);
             Assert.Equal(3, q["TheAnswer"]);
+        }
+
+        [Fact]
+        public void EditQuestion_KeepsTheAnswerChosenInTheBoxWhenTheTextMarksNone()
+        {
+            string sub = Bank();
+            string text = "Thủ đô của Việt Nam là?\rA. Huế\rB. Hà Nội\rC. Đà Nẵng\rD. Vinh";
+            Edit(null, Type(text, "B. Hà"));
+            object id = Sys("Select QuestionID From Question Where OSubjectID=?", sub).Rows[0][0];
+            string seen = Edit(PubFuncs.ToGuid(id), (f, doc) =>
+            {
+                Type(text)(f, doc);
+                ComboBox box = TestEnv.Get<ComboBox>(f, "cboTheAnswer");
+                box.SelectedIndex = 3;
+                TestEnv.Call(box, "OnValidating", new System.ComponentModel.CancelEventArgs());
+            }, DialogResult.OK);
+            Assert.Contains("chưa đánh dấu đáp án đúng.", seen);
+            Assert.Equal(3, Sys("Select TheAnswer From Question Where QuestionID=?", id).Rows[0][0]);
+        }
+
+        [Fact]
+        public void NewSubjectsUnit00_PreselectedInTheEditorAndFoundByItsMatrixRow()
+        {
+            string nbr = Code();
+            using (SubjectList f = Catalogue(null))
+            using (new Dialogs(Fill("txtNbr", nbr, "txtDescr", "Sinh học")))
+                TestEnv.Call(f, "mnuitAddSubject_Click", null, EventArgs.Empty);
+            string sub = PublicVars.SubParentID = PubFuncs.ToGuid(Sys("Select SubjectID From Subject Where SubjectNbr=?", nbr).Rows[0][0]);
+            PublicVars.SubParentDescr = "Sinh học";
+            TreeHelper.ToolTipProvider.conn = DbConnect.CnMain;
+            string unit = null;
+            Edit(null, (f, doc) =>
+            {
+                unit = TestEnv.Get<ComboBox>(f, "cboClass").Text;
+                Type("Tế bào là?\rA. Đơn vị sống\rB. Mô\rC. Cơ quan\rD. Gen", "A. Đơn")(f, doc);
+            });
+            Assert.Equal("00", unit);
+            DataRow q = Sys("Select QuestionID, ClassID From Question Where OSubjectID=?", sub).Rows[0];
+            Assert.Equal("00", Sys("Select ClassNbr From QClass Where ClassID=? And SubjectID=?", q["ClassID"], sub).Rows[0][0]);
+            string m = NewMatrix(sub, Code(), 1);
+            DbConnect.ExecSql("Insert Into MatrixDetail (MatrixID, ClassID, Num, Type) Values (?,?,1,0)", DbConnect.CnMain,
+                new OleDbParameter("m", m), new OleDbParameter("c", q["ClassID"]));
+            string paper = PubFuncs.GetNewGUID(), code = Code();
+            DbConnect.ExecSql("Insert Into Subject (SubjectID, SubjectNbr, Descr, NoOfQuestions, ParentID) Values (?,?,'Đề',1,?)",
+                new OleDbParameter("id", paper), new OleDbParameter("n", code), new OleDbParameter("p", sub));
+            PublicVars.CurPaper = code;
+            PublicVars.SubParentID = sub;
+            TreeHelper.ToolTipProvider.conn = DbConnect.Connection;
+            using (Question.SBank sb = new Question.SBank())
+            {
+                TestEnv.Load(sb);
+                WorkbenchTests.Choose(sb, f => TestEnv.Call(f, "bnAutoSelect_Click", null, EventArgs.Empty),
+                    (Action<Form>)(d => TestEnv.Call(d, "bnOK_Click", null, EventArgs.Empty)));
+            }
+            Assert.Equal(q["QuestionID"], DbConnect.Select("Select QuestionID From Question Where SubjectID=?", new OleDbParameter("s", paper)).Rows[0][0]);
         }
 
         [Fact]

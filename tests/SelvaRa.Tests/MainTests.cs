@@ -193,7 +193,7 @@ namespace SelvaRa.Tests
                 Select(main, "tvExam", examId);
                 Assert.Equal(exam, PublicVars.CurExam);
                 TestEnv.Call(main, "mnuExamRestore_Click", null, EventArgs.Empty);
-                Assert.Equal(1, Tree(main, "tvExam").SelectedNodes.Count);
+                Assert.Single(Tree(main, "tvExam").SelectedNodes);
                 Assert.Equal("SAMPLE", (Tree(main, "tvExam").SelectedDataNode as ExamNode).Nbr);
                 Assert.Equal("SAMPLE", PublicVars.CurExam);
             }

@@ -78,7 +78,7 @@ namespace SelvaRa.Tests
         }
 
         /// <summary>"Chọn câu hỏi" of the workbench: work does the picking in GetQuestions, whose OK runs later (it may ask).</summary>
-        private static void Choose(SBank bank, Action<Form> work, params object[] answers)
+        internal static void Choose(SBank bank, Action<Form> work, params object[] answers)
         {
             using (new Dialogs(new object[] { (Action<Form>)(f =>
             {

@@ -52,7 +52,7 @@ namespace SelvaRa.Lists
         {
             lblTitle.Text = shadow.Text = ClassID == "" ? "Thêm Đơn Vị Kiến Thức" : "Sửa Đơn Vị Kiến Thức";
             if (ClassID == "") return;
-            DataTable tb = DbConnect.Select("Select * From QClass Where ClassID=?", DbConnect.CnMain, new OleDbParameter("@ClassID", ClassID));
+            DataTable tb = DbConnect.Select("Select * From QClass Where ClassID=? And SubjectID=?", DbConnect.CnMain, new OleDbParameter("@ClassID", ClassID), new OleDbParameter("@SubjectID", SubjID));
             txtNbr.Text = tb.Rows[0]["ClassNbr"].ToString();
             txtDescr.Text = tb.Rows[0]["Descr"].ToString();
         }
@@ -81,9 +81,9 @@ namespace SelvaRa.Lists
                 return;
             }
             if (ClassID != "")
-                DbConnect.ExecSql("Update QClass Set ClassNbr=?, Descr=? Where ClassID=?", DbConnect.CnMain,
+                DbConnect.ExecSql("Update QClass Set ClassNbr=?, Descr=? Where ClassID=? And SubjectID=?", DbConnect.CnMain,
                     new OleDbParameter("@ClassNbr", txtNbr.Text), new OleDbParameter("@Descr", txtDescr.Text.Trim()),
-                    new OleDbParameter("@ClassID", ClassID));
+                    new OleDbParameter("@ClassID", ClassID), new OleDbParameter("@SubjectID", SubjID));
             else
                 DbConnect.ExecSql("Insert Into QClass (ClassID, ClassNbr, Descr, SubjectID) Values (?,?,?,?)", DbConnect.CnMain,
                     new OleDbParameter("@ClassID", PubFuncs.GetNewGUID()), new OleDbParameter("@ClassNbr", txtNbr.Text),

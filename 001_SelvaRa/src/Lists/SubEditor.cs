@@ -89,7 +89,7 @@ namespace SelvaRa.Lists
                     new OleDbParameter("@SubjectID", SubjectID), new OleDbParameter("@SubjectNbr", txtNbr.Text),
                     new OleDbParameter("@Descr", txtDescr.Text.Trim()), new OleDbParameter("@CrtdDate", DateTime.Now));
                 DbConnect.ExecSql("Insert Into QClass (ClassID, ClassNbr, Descr, SubjectID) Values (?,'00','Mặc định',?)", DbConnect.CnMain,
-                    new OleDbParameter("@ClassID", PubFuncs.GetNewGUID()), new OleDbParameter("@SubjectID", SubjectID));
+                    new OleDbParameter("@ClassID", PublicVars.DefaultClass), new OleDbParameter("@SubjectID", SubjectID));
             }
             DialogResult = DialogResult.Yes;
             Close();

@@ -686,7 +686,7 @@ namespace SelvaRa.QBank
         #region FilterQuestion
         private DataTable FilterQuestion(string classId, string mentalId, string diffId, bool all)
         {
-            string sql = "Select *, 0 as skey From vQQuestionListBrief Where ClassID=" + PubFuncs.ToGuid(classId);
+            string sql = "Select *, 0 as skey From vQQuestionListBrief Where ClassID=" + PubFuncs.ToGuid(classId) + " And OSubjectID=" + PublicVars.SubParentID;
 
             
             if (!all)

@@ -853,6 +853,8 @@ namespace SelvaRa.QBank
             this.grdMain.TabIndex = 14;
             this.grdMain.MouseDown += new System.Windows.Forms.MouseEventHandler(this.grdMain_MouseDown);
             this.grdMain.CellValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdMain_CellValidated);
+            // Mono raises CellValidated before the typed value is in the cell; CellEndEdit comes after it.
+            this.grdMain.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdMain_CellValidated);
             this.grdMain.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.grdMain_CellValidating);
             // 
             // Column1
