@@ -72,6 +72,7 @@ namespace SelvaRa
             lblTitle.ForeColor = Color.White;
             lblTitle.BackColor = Color.Transparent;
             lblTitle.Location = new Point(5, 0);
+            lblTitle.AutoSize = shadow.AutoSize = true;
             panelHeader = new Panel();
             panelHeader.BackColor = Color.SteelBlue;
             panelHeader.Dock = DockStyle.Top;

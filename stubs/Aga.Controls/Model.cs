@@ -21,12 +21,18 @@ namespace Aga.Controls.Tree
             Id = id;
         }
 
+        // The root of a model: its child collection is the model's top level.
+        internal Node(TreeModel model)
+        {
+            nodes = new NodeCollection(this, model);
+        }
+
         public string Id { get; set; }
         public Color TextColor { get; set; }
         public Color BgColor { get; set; }
         public Collection<Node> Nodes { get { return nodes; } }
 
-        /// <summary>The node holding this one; null at the top level.</summary>
+        /// <summary>The node holding this one; at the top level the model's root, whose own Parent is null.</summary>
         public Node Parent { get { return Owner == null ? null : Owner.OwnerNode; } }
 
         public int Index { get { return Owner == null ? -1 : Owner.IndexOf(this); } }
@@ -84,7 +90,7 @@ namespace Aga.Controls.Tree
         private void Changed(int index, bool inserted)
         {
             NodeCollection top = this;
-            while (top.OwnerNode != null && top.OwnerNode.Owner != null)
+            while (top.OwnerNode.Owner != null)
                 top = top.OwnerNode.Owner;
             if (top.Model != null)
                 top.Model.OnChanged(this, index, inserted);
@@ -93,14 +99,14 @@ namespace Aga.Controls.Tree
 
     public class TreeModel
     {
-        private readonly NodeCollection nodes;
+        private readonly Node root;
 
         public TreeModel()
         {
-            nodes = new NodeCollection(null, this);
+            root = new Node(this);
         }
 
-        public Collection<Node> Nodes { get { return nodes; } }
+        public Collection<Node> Nodes { get { return root.Nodes; } }
 
         internal event Action<NodeCollection, int, bool> Changed;
 

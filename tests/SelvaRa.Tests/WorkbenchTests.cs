@@ -304,6 +304,25 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
+        public void DragAndDrop_MovesAQuestionOfAVersionAndSavesTheOrder()
+        {
+            SwapList list = ListOf(4, 1);
+            Select(list, 0);
+            PmtTree swap = Tree(list, "tvSwap");
+            List<string> order = swap.DataNodes.Select(n => PubFuncs.ToGuid(n.Id)).ToList();
+            TreeNodeAdv moved = swap.Root.Nodes[3], target = swap.Root.Nodes[1];
+            swap.SelectedNode = moved;
+            System.Drawing.Point at = swap.PointToScreen(Enumerable.Range(0, swap.Height).Select(y => new System.Drawing.Point(10, y)).First(p => swap.GetNodeAt(p) == target));
+            TestEnv.Call(swap, "OnDragDrop", new DragEventArgs(new DataObject(new[] { moved }), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+            Assert.True(Enabled(list, "bnSave"));
+            using (new Dialogs(DialogResult.OK)) TestEnv.Call(list, "bnSave_Click", null, EventArgs.Empty);
+            order.Insert(1, order[3]);
+            order.RemoveAt(4);
+            Assert.Equal(order, Order(Versions().Rows[0]["PaperID"]));
+            list.Dispose();
+        }
+
+        [Fact]
         public void SwapAnswers_OrdersTheChoicesOfAQuestionByHand()
         {
             SwapList list = ListOf(2, 1);
