@@ -461,7 +461,7 @@ INSERT INTO DiffDegree VALUES (2, 'Dễ');
 INSERT INTO DiffDegree VALUES (3, 'Trung bình');
 INSERT INTO DiffDegree VALUES (4, 'Khó');
 INSERT INTO DiffDegree VALUES (5, 'Rất khó');
--- The default knowledge unit "00" of questions filed under no subject's unit.
+-- The default knowledge unit "00": ClassID = PublicVars.DefaultClass.
 INSERT INTO QClass (ClassID, ClassNbr, Descr) VALUES ('5f0c3e2a-0c1d-4b6e-9a00-000000000000', '00', 'Mặc định');
 
 COMMIT;
