@@ -79,10 +79,10 @@ namespace SelvaRa.Exam
                 // A child that may not move keeps its OrderNo, but answers were still shuffled
                 // above.
                 if (drs[i]["ChildYN"].ToString()=="True" && drs[i]["ChildSwapYN"].ToString()=="False") continue;
-                // A movable row may trade places with a non-child, or with a child when this row's
-                // ChildSwapYN allows it; only OrderNo values are exchanged, so the set of order
+                // A movable row may trade places with a non-child, or with a child when that
+                // child's ChildSwapYN allows it; only OrderNo values are exchanged, so the set of order
                 // numbers is unchanged.
-                if (i != rnd && (drs[rnd]["ChildYN"].ToString() == "False" || drs[i]["ChildSwapYN"].ToString() == "True"))
+                if (i != rnd && (drs[rnd]["ChildYN"].ToString() == "False" || drs[rnd]["ChildSwapYN"].ToString() == "True"))
                 {
                     tmporder = (int)drs[i]["OrderNo"];
                     drs[i]["OrderNo"] = drs[rnd]["OrderNo"];
@@ -143,20 +143,20 @@ namespace SelvaRa.Exam
             // Top-level rows get 100, 200, 300...; a group's children follow as header+1, +2...,
             // so up to 99 children keep the blocks apart. Example: header 200, children 201 and
             // 202, next top-level 300.
-            foreach (DataRow dr in tb.Select("ChildYN=False"))
+            foreach (DataRow dr in tb.Select("ChildYN=False", "GroupNo,OrderNo"))
             {
                 if (dr["ChildYN"].ToString() == "False")
                 {
                     dr["OrderNo"] = i2;
-                    DbConnect.ExecSql("Update SwapPaperQuestion Set OrderNo=" + dr["OrderNo"].ToString() + " Where QuestionID=" + PubFuncs.ToGuid(dr["QuestionID"]) + " And PaperID=" + paper);
+                    DbConnect.ExecSql("Update SwapPaperQuestion Set OrderNo=" + dr["OrderNo"].ToString() + " Where QuestionID=" + PubFuncs.ToGuid(dr["QuestionID"]) + " And PaperID=" + PubFuncs.ToGuid(paper));
                 }
                 if (dr["GroupYN"].ToString() == "True")
                 {
-                    drs = tb.Select("Convert(ParentID,'System.Guid')=Convert('" + dr["QuestionID"].ToString() + "','System.Guid')");
+                    drs = tb.Select("Convert(ParentID,'System.Guid')=Convert('" + dr["QuestionID"].ToString() + "','System.Guid')", "OrderNo");
                     foreach (DataRow dr1 in drs)
                     {
                         dr1["OrderNo"] = ++i2;
-                        DbConnect.ExecSql("Update SwapPaperQuestion Set OrderNo=" + dr1["OrderNo"].ToString() + " Where QuestionID=" + PubFuncs.ToGuid(dr1["QuestionID"]) + " And PaperID=" + paper);
+                        DbConnect.ExecSql("Update SwapPaperQuestion Set OrderNo=" + dr1["OrderNo"].ToString() + " Where QuestionID=" + PubFuncs.ToGuid(dr1["QuestionID"]) + " And PaperID=" + PubFuncs.ToGuid(paper));
                     }
                 }
                 i2 = i2 + 100;
