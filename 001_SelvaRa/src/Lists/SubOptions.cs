@@ -85,13 +85,13 @@ namespace SelvaRa.Lists
             {
                 // Maps the stored RoundMode onto the rounding buttons: 1 is no decimals, 10 is 0.1
                 // and 4 is 0.25. Any other value selects 0.5, which is saved back as 2.
-                Int16 nbrAns = Convert.ToInt16(tbSubj.Rows[0]["RoundMode"]);
+                Int16 nbrAns = Convert.ToInt16(((DataRowView)bindData.Current)["RoundMode"]);
                 if (nbrAns == 1) rad0.Checked = true;
                 else if (nbrAns == 10) rad1.Checked = true;
                 else if (nbrAns == 4) rad2.Checked = true;
                 else rad3.Checked = true;
-                MarkOpt = Convert.ToInt16(tbSubj.Rows[0]["MarkOpt"]);
-                oldNbr = tbSubj.Rows[0]["SubjectNbr"].ToString();
+                MarkOpt = Convert.ToInt16(((DataRowView)bindData.Current)["MarkOpt"]);
+                oldNbr = ((DataRowView)bindData.Current)["SubjectNbr"].ToString();
             }
             catch { }
             // Binding with OnValidation writes a control's value back only into the bound row in
