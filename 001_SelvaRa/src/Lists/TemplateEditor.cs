@@ -179,6 +179,8 @@ namespace SelvaRa.Lists
 				}
 				catch
 				{
+					MsgBox.Show("Không mở được file. Đóng file lại trước.", PublicVars.msgTitle);
+					return;
 				}
 				ApplicationClass WordApp = new ApplicationClass();
 			
