@@ -30,8 +30,8 @@ namespace SelvaRa.Localize
 				return null;
 
 			Type sourceType = value.GetType();
-			// Same type or subclass is returned as-is, with no copy or conversion.
-			if (sourceType == destinationType || sourceType.IsSubclassOf(destinationType))
+			// Same type, subclass or implemented interface is returned as-is, with no copy or conversion.
+			if (sourceType == destinationType || destinationType.IsAssignableFrom(sourceType))
 				return value;
 
 			TypeConverter converter = TypeDescriptor.GetConverter(destinationType);
