@@ -256,7 +256,7 @@ namespace SelvaRa.Marker
             // Pushes pending grid changes before the table is searched for empty answers.
             grid.Update();
             DataTable tbl = (DataTable)grid.DataSource;
-            DataRow[] rows = tbl.Select("dapan=''");
+            DataRow[] rows = tbl.Select("dapan is null Or dapan=''");
             if (rows.Length != 0)
             {
                 // Moves the cursor to the first row with an empty answer so the user can fill it
@@ -303,7 +303,7 @@ namespace SelvaRa.Marker
                 return;
             // Saving replaces the whole key for this paper and mode. Existing rows are deleted
             // first and every grid row is inserted again.
-            DbConnect.ExecSql("Delete * From Dapan Where mamon=? And (made is " + (!DbTools.MarkWithStd ? "not null and made<>'')" : "null Or made='')"), new OleDbParameter[] { new OleDbParameter("mamon", PublicVars.CurPaper) });
+            DbConnect.ExecSql("Delete * From Dapan Where mamon=? And (made is " + (!DbTools.MarkWithStd && !DbTools.SkipSwapCheck ? "not null and made<>'')" : "null Or made='')"), new OleDbParameter[] { new OleDbParameter("mamon", PublicVars.CurPaper) });
             foreach (DataGridViewRow r in grid.Rows)
             {
                 try
