@@ -218,8 +218,7 @@ namespace SelvaRa.Marker
 
         /// <summary>
         /// This builds one key per exam code found in dethi, keyed by made. With SkipSwapCheck
-        /// there is a single entry under the key "", which Mark's fitPP lookup by the paper's made
-        /// will not find unless made is empty.
+        /// there is a single entry under the key "", which Mark and DoMarkOne use for every paper.
         /// </summary>
         private static Hashtable LoadDapan(string mamon)
         {
@@ -371,7 +370,7 @@ namespace SelvaRa.Marker
             {
                 try
                 {
-                    if (fitPP) odp = dapan[bt["made"].ToString()];
+                    if (fitPP) odp = dapan[SkipSwapCheck ? "" : bt["made"].ToString()];
                     else odp = oValues[dem];
                 }
                 catch { }
@@ -436,7 +435,7 @@ namespace SelvaRa.Marker
             Hashtable dapan = LoadDapan(mamon);
             object hashDapan = null;
             float mark = 0.0F;
-            try { hashDapan = dapan[made]; }
+            try { hashDapan = dapan[SkipSwapCheck ? "" : made]; }
             catch { }
             if (hashDapan == null) mark = 0.0F;
             else mark = DoMark(mamon, hashDapan, traloi);
@@ -561,9 +560,9 @@ namespace SelvaRa.Marker
                 Microsoft.Office.Interop.Excel.Worksheet ws = (Microsoft.Office.Interop.Excel.Worksheet)wb.Worksheets[1];
 
                 int col = 0;
-                for (; (col <= ws.Columns.Count); col++)
+                for (; (col < ws.Columns.Count); col++)
                 {
-                    if (ws.Cells[0, col].ToString() == "")
+                    if (Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[1, col + 1]).Value2) == "")
                         break;
                 }
                 int heal = col;
@@ -572,13 +571,13 @@ namespace SelvaRa.Marker
                 bool done = false;
                 while (!done)
                 {
-                    if (ws.Cells[row, 0].ToString() == "")
-                        done = false;
+                    if (Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[row + 1, 1]).Value2) == "")
+                        break;
                     DataRow dr = dt.NewRow();
 
                     for (col = 0; col < heal; col++)
                     {
-                        dr[row] = ws.Cells[row, col];
+                        dr[col] = ((Microsoft.Office.Interop.Excel.Range)ws.Cells[row + 1, col + 1]).Value2;
                     }
                     for (col = heal; (col < dt.Columns.Count); col++)
                         dr[col] = "E";
@@ -587,6 +586,14 @@ namespace SelvaRa.Marker
                 }
             }
             catch { }
+            finally
+            {
+                if (ex != null)
+                {
+                    ex.Workbooks.Close();
+                    ex.Quit();
+                }
+            }
             return dt;
         }
 
@@ -803,7 +810,7 @@ namespace SelvaRa.Marker
                     PmtSoft.Windows.Forms.MsgBox.Show("Không tìm thấy câu hỏi " + cauhoi.ToString(), PublicVars.msgTitle);
                     return false;
                 }
-                if ("abcde".IndexOf(rows[0]["dapan"].ToString().ToLower()) < 0)
+                if ("abcde".IndexOf(rows[0]["dapan"].ToString().ToLower()) < 0 || rows[0]["dapan"].ToString().Length != 1)
                 {
                     PmtSoft.Windows.Forms.MsgBox.Show("Đáp án câu hỏi " + cauhoi.ToString() + " không đúng (nhập ABCDE).", PublicVars.msgTitle);
                     return false;
@@ -969,8 +976,10 @@ namespace SelvaRa.Marker
                 diem = 0.0F;
                 diemtru = 0.0F;
                 // TryParse sets the value to 0 when it fails.
-                Single.TryParse(r["diem"].ToString(), out diem);
-                Single.TryParse(r["diemtru"].ToString(), out diemtru);
+                try { Single.TryParse(r["diem"].ToString(), out diem); }
+                catch { }
+                try { Single.TryParse(r["diemtru"].ToString(), out diemtru); }
+                catch { }
                 try
                 {
                     DbConnect.ExecSql("Insert Into dapan(mamon,made,cauhoi,dapan,diem,diemtru) Values(?,?,?,?,?,?)",

@@ -1,5 +1,6 @@
 // Stand-in for Excel's object model: Workbooks.Open reads a workbook (.xls or .xlsx) through NPOI;
-// a worksheet's Cells give the cells' shown text (1-based as in Excel, "" where there is none).
+// a worksheet's Cells give one cell (1-based as in Excel) whose Value2 is its number or text, null
+// where there is none. The workbook is read whole on Open, so Close and Quit have nothing to release.
 using System.IO;
 using NPOI.SS.UserModel;
 
@@ -9,6 +10,10 @@ namespace Microsoft.Office.Interop.Excel
     {
         public bool Visible { get; set; }
         public Workbooks Workbooks { get; } = new Workbooks();
+
+        public void Quit()
+        {
+        }
     }
 
     public class ApplicationClass : Application
@@ -20,6 +25,10 @@ namespace Microsoft.Office.Interop.Excel
         public Workbook Open(string Filename, params object[] Options)
         {
             using (var f = File.OpenRead(Filename)) return new Workbook(WorkbookFactory.Create(f));
+        }
+
+        public void Close()
+        {
         }
     }
 
@@ -60,12 +69,20 @@ namespace Microsoft.Office.Interop.Excel
     public class Range
     {
         readonly ISheet sheet;
-        readonly DataFormatter fmt = new DataFormatter();
+        readonly int row, col;
 
         internal Range(ISheet s, int columns)
         {
             sheet = s;
             Count = columns;
+        }
+
+        Range(ISheet s, int r, int c)
+        {
+            sheet = s;
+            row = r;
+            col = c;
+            Count = 1;
         }
 
         public int Count { get; private set; }
@@ -76,8 +93,18 @@ namespace Microsoft.Office.Interop.Excel
             {
                 int r = System.Convert.ToInt32(RowIndex) - 1, c = System.Convert.ToInt32(ColumnIndex) - 1;
                 if (r < 0 || c < 0) throw new System.ArgumentOutOfRangeException("RowIndex");
-                var row = sheet.GetRow(r);
-                return row == null ? "" : fmt.FormatCellValue(row.GetCell(c));
+                return new Range(sheet, r, c);
+            }
+        }
+
+        public object Value2
+        {
+            get
+            {
+                ICell cell = sheet.GetRow(row) == null ? null : sheet.GetRow(row).GetCell(col);
+                if (cell == null || cell.CellType == CellType.Blank) return null;
+                if (cell.CellType == CellType.Numeric) return cell.NumericCellValue;
+                return new DataFormatter().FormatCellValue(cell);
             }
         }
     }
