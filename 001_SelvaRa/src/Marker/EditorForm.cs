@@ -386,12 +386,12 @@ namespace SelvaRa.Marker
         private bool CodeRepeat(String code)
         {
             // Rows whose number equals the old number are excluded. This returns true only when
-            // two or more rows with the new number remain.
+            // one or more rows with the new number remain.
             DataTable swplst = DbConnect.Select("Select * From vbaithi Where mamon=? And sbd=? And sbd <> ?", new OleDbParameter[] {
                 new OleDbParameter("@mamon", PublicVars.CurPaper),
                 new OleDbParameter("@sbd", code),
                 new OleDbParameter("@sbdold", txtCodeOld.Text) });
-            if (swplst.Rows.Count > 1) { return true; }
+            if (swplst.Rows.Count > 0) { return true; }
             return false;
         }
         private void EditorForm_MouseDown(object sender, MouseEventArgs e)
