@@ -255,7 +255,7 @@ namespace SelvaRa.Marker
 					int sotrang = 0;
 					try
 					{
-						sotrang = Convert.ToInt16(tb.Rows[i]["sotrang"]);
+						sotrang = Convert.ToInt16(((DataRowView)grid.Rows[i].DataBoundItem).Row["sotrang"]);
 					}
 					catch { }
 					string fn;
@@ -309,7 +309,7 @@ namespace SelvaRa.Marker
 
 		private void bnEdit_Click(object sender, EventArgs e)
 		{
-			if (!bnEdit.Enabled) return;
+			if (!bnEdit.Enabled || grid.CurrentCell == null) return;
 			grid_CellDoubleClick(null, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex));			
 			grid.Refresh();
 		}
@@ -513,6 +513,7 @@ namespace SelvaRa.Marker
 
 		private void bnPrintOne_Click(object sender, EventArgs e)
 		{
+			if (!bnPrintOne.Enabled || grid.CurrentCell == null) return;
 			ResultPrinter.PrintOne(PublicVars.CurPaper,grid[0,grid.CurrentCell.RowIndex].Value.ToString());
 		}
 
