@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.OleDb;
+using System.Globalization;
 using PmtSoft.Windows.Forms;
 using DocHelper;
 using PmtSoft.Data;
@@ -139,9 +140,9 @@ namespace SelvaRa.Marker
                 nMaxPoint.Focus();
                 return false;
             }
-            DbConnect.ExecSql("Update Subject Set AnswerOption=" + rad2.Checked.ToString() + ",RoundMode=" + i.ToString() + ",NoOfAnswers=" + nNoOfAnswers.Value.ToString() + ",Minus=" + nMinus.Value.ToString()
-                + ",MaxPoint=" + nMaxPoint.Value.ToString()
-                + ",MinPoint=" + nMinPoint.Value.ToString()
+            DbConnect.ExecSql("Update Subject Set AnswerOption=" + rad2.Checked.ToString() + ",RoundMode=" + i.ToString() + ",NoOfAnswers=" + nNoOfAnswers.Value.ToString(CultureInfo.InvariantCulture) + ",Minus=" + nMinus.Value.ToString(CultureInfo.InvariantCulture)
+                + ",MaxPoint=" + nMaxPoint.Value.ToString(CultureInfo.InvariantCulture)
+                + ",MinPoint=" + nMinPoint.Value.ToString(CultureInfo.InvariantCulture)
                 + ",MarkOpt=" + MarkOpt.ToString()
                 + " " + where);
             return true;
