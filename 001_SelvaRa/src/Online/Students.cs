@@ -138,9 +138,10 @@ namespace SelvaRa.Online
             {
                 // Copies the dialog's text boxes into the grid instead of reloading, so the row
                 // shows what was typed, not what the database holds.
-                grdMain.SelectedRows[0].Cells[stName.Name].Value = fr.txtStName.Text;
-                grdMain.SelectedRows[0].Cells[stBirth.Name].Value = fr.txtBirth.Text;
-                grdMain.SelectedRows[0].Cells[stClass.Name].Value = fr.txtClass.Text;
+                DataRow row = ((DataRowView)grdMain.SelectedRows[0].DataBoundItem).Row;
+                row[stName.DataPropertyName] = fr.txtStName.Text;
+                row[stBirth.DataPropertyName] = fr.txtBirth.Text;
+                row[stClass.DataPropertyName] = fr.txtClass.Text;
             }
         }
 
