@@ -59,7 +59,7 @@ namespace SelvaRa.Print
                     try
                     {
                         byte[] templatedata = (byte[])dt.Rows[0][0];
-                        FileStream fs = new FileStream(PublicVars.CurDir + "\\Temp\\tmp.doc", FileMode.OpenOrCreate);
+                        FileStream fs = new FileStream(PublicVars.CurDir + "\\Temp\\tmp.doc", FileMode.Create);
                         fs.Write(templatedata, 0, templatedata.Length);
                         string fileName = fs.Name;
                         fs.Close();
@@ -102,12 +102,12 @@ namespace SelvaRa.Print
                 // standalone questions print an answer.
                 if (StdPaper!="")
                 {
-                    // The first lookup uses PublicVars.CurPaperID, not the loop's PaperID. It
+                    // The first lookup uses the loop's PaperID. It
                     // falls back to the sample paper linked through StdPaper only when that
                     // returns no rows.
                     dtPrint = DbConnect.Select("Select Q.CustomAnswer, sp.OrderNo From vEPrintPaperContent sp, Question Q "
                         + "Where PaperID=? And Q.QuestionID=sp.QuestionID And Q.GroupYN<>true And Q.ChildYN<>true Order By OrderNo",
-                        new OleDbParameter[] { new OleDbParameter("@PaperID", Convert.ToInt32(PublicVars.CurPaperID)) });
+                        new OleDbParameter[] { new OleDbParameter("@PaperID", Convert.ToInt32(PaperID)) });
                     if (dtPrint.Rows.Count == 0)
                     {
                         dtPrint = DbConnect.Select("Select Q.CustomAnswer, sp.OrderNo From vEPrintPaperContent sp, Question Q, StdPaper std "
