@@ -456,9 +456,8 @@ namespace SelvaRa.Print
             float w = 0.4F;
             float x = oWeb.oWordApp.PointsToInches(oWeb.oWordDoc.PageSetup.PageWidth-oWeb.oWordDoc.PageSetup.LeftMargin-oWeb.oWordDoc.PageSetup.RightMargin);
             int  c= (int)System.Math.Floor(x/w);
-            // The count is not rounded up, so any questions past the last full table are not
-            // printed.
-            int nLoop = PublicVars.RealNumOfQuests / c;
+            // The count is rounded up; the last table may be partly filled and is trimmed.
+            int nLoop = PublicVars.RealNumOfQuests / c + (PublicVars.RealNumOfQuests % c > 0 ? 1 : 0);
             Microsoft.Office.Interop.Word.Table tab;
             Microsoft.Office.Interop.Word.Range f = oWeb.oWordDoc.Paragraphs.Last.Range;
             object DefaultTableBehavior = Microsoft.Office.Interop.Word.WdDefaultTableBehavior.wdWord9TableBehavior;
@@ -472,8 +471,8 @@ namespace SelvaRa.Print
                 // Column header, quest order
                 for (int k = 1; k <= c; ++k)
                 {
-                    // Every header cell in table j shows j itself, not a running question number.
-                    tab.Cell(1, k + 1).Range.Text = j.ToString();
+                    // Each header cell shows its running question number.
+                    tab.Cell(1, k + 1).Range.Text = (j * c + k).ToString();
 
                     // Must be bold
                     tab.Cell(1, k + 1).Range.Font.Bold = 1;
@@ -497,8 +496,12 @@ namespace SelvaRa.Print
                 if (IsAnswer)
                     for (int k = 1; k <= c; ++k)
                         for (int u = 1; u <= PublicVars.NoOfAnswers; ++u)
-                            if (u != (int)tbl.Rows[k]["TheAnswer"])
+                            if (j * c + k - 1 < tbl.Rows.Count && u != (int)tbl.Rows[j * c + k - 1]["TheAnswer"])
                                 tab.Cell(u + 1, k + 1).Range.Shading.BackgroundPatternColor = Microsoft.Office.Interop.Word.WdColor.wdColorGray05;
+
+                if (j == nLoop - 1 && PublicVars.RealNumOfQuests % c > 0)
+                    for (int k = c - PublicVars.RealNumOfQuests % c; k > 0; --k)
+                        tab.Columns[tab.Columns.Count].Delete();
             }
 
             string fileName;
