@@ -835,6 +835,7 @@ namespace SelvaRa.QBank
 
         QEditor fq = new QEditor();
         DataTable MatrixDetail = null;
+        private bool saveFailed = false;
 
         #region CopyQuestion
         private DataTable CopyQuestion(string srcQuest, string subid)
@@ -899,7 +900,7 @@ namespace SelvaRa.QBank
                     }
                     catch
                     {
-
+                        saveFailed = true;
                     }
                 }
                 SaveQuestions(node.Nodes);
@@ -921,9 +922,17 @@ namespace SelvaRa.QBank
             Program.StartWait(this);
             fq.OleDbDataAdapter.InsertCommand.Connection = DbConnect.Connection;
             fq.OleDbDataAdapter.UpdateCommand.Connection = DbConnect.Connection;
+            saveFailed = false;
             SaveQuestions(tvMain.DataNodes);
 
             PublicVars.RealNumOfQuests = PublicVars.CountQuestions(PublicVars.CurPaperID);
+
+            if (saveFailed)
+            {
+                Program.StopWait();
+                MsgBox.Show("Không lưu được một số câu hỏi.", PublicVars.msgTitle);
+                return;
+            }
 
             foreach (object key in QuestionList.Keys)
             {
