@@ -98,9 +98,8 @@ namespace SelvaRa.QBank
             {
                 try
                 {
-                    // This reads the first row of the whole table, not the filtered row, and any
-                    // failure leaves oldNbr null.
-                    oldNbr = tbSubj.Rows[0]["MatrixNbr"].ToString();
+                    // This reads the filtered row, and any failure leaves oldNbr null.
+                    oldNbr = ((DataRowView)bindData.Current)["MatrixNbr"].ToString().Trim();
                 }
                 catch { }
             }
@@ -126,9 +125,8 @@ namespace SelvaRa.QBank
             }
             else
             {
-                // Uniqueness is checked only for new templates, so an edit may change the code to
-                // one already in use.
-                if (!edited)
+                // Uniqueness is checked for new templates and for edits that change the code.
+                if (!edited || !string.Equals(txtNbr.Text, oldNbr, StringComparison.OrdinalIgnoreCase))
                 {
                     if (PubFuncs.CheckNbrExist(txtNbr.Text, "Matrix", "MatrixNbr", DbConnect.CnMain))
                     {
