@@ -332,6 +332,8 @@ namespace SelvaRa.Question
 		{
 			try
 			{
+				foreach (System.Windows.Forms.Control c in new System.Windows.Forms.Control[] { dbedQuestionID, cboTheAnswer, dbeNoOfQuestions, dbedNoOfAnswer, dbchkA1Swap, dbchkA2Swap, dbchkA3Swap, dbchkA4Swap, dbchkA5Swap, dbchkSkipAnswers })
+					c.DataBindings.Clear();
 				this.dbedQuestionID.DataBindings.Add("Text", this.bindData, "QuestionNbr", true,  DataSourceUpdateMode.OnValidation);
 				this.cboTheAnswer.DataBindings.Add("SelectedIndex", this.bindData, "TheAnswer", true,  DataSourceUpdateMode.OnValidation);
 				this.dbeNoOfQuestions.DataBindings.Add("Value", this.bindData, "NoOfChildren", true,  DataSourceUpdateMode.OnValidation);
@@ -434,7 +436,7 @@ namespace SelvaRa.Question
         
 		/// <summary>
 		/// Only trimmed plain text is compared, so formatting-only changes do not prompt. Yes saves
-		/// and allows the close; Cancel keeps the form open.
+		/// and allows the close once the save succeeds; Cancel keeps the form open.
 		/// </summary>
 		private bool BeforeExit()
 		{
@@ -446,7 +448,7 @@ namespace SelvaRa.Question
 				if (e == DialogResult.Yes)
 				{
 					bnSave_Click(null, null);
-					blnOk = true;
+					blnOk = DialogResult == DialogResult.Yes || OrginalText.Trim() == oWeb.oWordDoc.Content.Text.Trim();
 				}
 				else blnOk = (e == DialogResult.No);
 			}
