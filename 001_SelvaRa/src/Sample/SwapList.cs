@@ -236,21 +236,23 @@ namespace SelvaRa.Sample
         }
 
         /// <summary>
-        /// The right-hand tree is cleared before anything else, so it never shows the previous
-        /// version's questions beside the new selection.
+        /// Pending edits are resolved first, then the right-hand tree is cleared, so it never
+        /// shows the previous version's questions beside the new selection.
         /// </summary>
         private void tvList_SelectionChanged(object sender, EventArgs e)
         {
+            // CheckToSave runs before curSwap and curNbr move to the new selection. Its prompt
+            // therefore names the version that was being edited, not the one just clicked.
+            if (this.tvList.SelectedDataNode != null)
+            {
+                this.CheckToSave();
+            }
             this.tvSwap.DataNodes.Clear();
             this.EnableCommand();
             if (this.tvList.SelectedDataNode != null)
             {
                 if (this.tvList.SelectedNodes.Count == 1)
                 {
-                    // CheckToSave runs before curSwap and curNbr move to the new selection. Its
-                    // prompt therefore names the version that was being edited, not the one just
-                    // clicked.
-                    this.CheckToSave();
                     try
                     {
                         // Loading also refreshes GroupCount. The drag rules and random swap depend
@@ -449,6 +451,7 @@ namespace SelvaRa.Sample
                 {
                 }
                 TreeNodeAdv[] data = (TreeNodeAdv[]) e.Data.GetData(typeof(TreeNodeAdv[]));
+                Node target = node;
                 // Dropping onto a child question counts as dropping onto its parent combo item.
                 if ((node is QuestionNode) && ((node as QuestionNode).QuestionType == QuestionType.qtChild))
                 {
@@ -501,9 +504,10 @@ namespace SelvaRa.Sample
                     // The anchor index is read after the dragged nodes are removed, so it reflects
                     // the shortened list. If the anchor is not in range, the insert point falls
                     // back to the last position.
-                    if ((node != null) && (node.Index < nodes.Count))
+                    Node anchor = nodes.Contains(target) ? target : node;
+                    if ((anchor != null) && (anchor.Index < nodes.Count))
                     {
-                        index = node.Index;
+                        index = anchor.Index;
                     }
                     else
                     {
@@ -584,7 +588,7 @@ namespace SelvaRa.Sample
                     // child question.
                     if (this.tvSwap.DropPosition.Node != null)
                     {
-                        if ((this.tvSwap.DropPosition.Node.Tag as QuestionNode).QuestionType == QuestionType.qtChild)
+                        if ((this.tvSwap.DropPosition.Node.Tag is QuestionNode) && ((this.tvSwap.DropPosition.Node.Tag as QuestionNode).QuestionType == QuestionType.qtChild))
                         {
                             e.Effect = DragDropEffects.None;
                         }
