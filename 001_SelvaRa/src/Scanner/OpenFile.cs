@@ -72,7 +72,12 @@ namespace SelvaRa.Scanner
 				while(line != null && line.Trim() != "")
 				{
 					DataRow dr = ret.NewRow();
-					OpenFile.GetRow(line, tpl, ref dr);
+					if(!OpenFile.GetRow(line, tpl, ref dr))
+					{
+						MsgBox.Show("File bị lỗi!", PubVars.ProNameBrief);
+						logReader.Close();
+						return null;
+					}
 					dr["Err"] = OpenFile.GetStr(line, 0, 2).Trim();
 					dr["STT"] = OpenFile.GetStr(line, 4, 6).Trim();
 					dr["Pages"] = pageCount;
