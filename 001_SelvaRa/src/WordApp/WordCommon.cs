@@ -82,7 +82,7 @@ namespace SelvaRa.WordApp
             int temp = range.End;
             range.Select(); 
 			try { range.Copy(); }
-			catch { }
+			catch { Clipboard.Clear(); }
             // Collapses the selection to the start, so the copied text is not left highlighted in
             // the document.
             range.End = range.Start;
@@ -104,7 +104,7 @@ namespace SelvaRa.WordApp
 			// An empty name means the blank template.
 			if (fileName=="") fileName = "Blank.doc";
 			string src = Program.ExeDir + @"\" + DocDir + @"\" + fileName;
-			string des = Program.ExeDir + @"\" + TempDir + @"\" + fileName;
+			string des = Program.ExeDir + @"\" + TempDir + @"\" + fileName.Substring(fileName.LastIndexOf('\\') + 1);
 
 			// A name that contains a backslash is taken as a full path and used as the copy
 			// source; the destination still goes under Temp.
