@@ -357,11 +357,11 @@ namespace SelvaRa.WordApp
             try
             {
                 oWordDoc.SaveAs(ref filename,
-                                ref format, ref embedTrueTypeFonts, ref missing,
-                                ref saveNativePictureFormat, ref missing, ref saveFormsData,
-                                ref saveAsAOCELetter, ref allowSubstitutions, ref lineEnding,
-                                ref addToRecentFiles, ref encoding, ref writePassword,
-                                ref writePasswordTemplate, ref lineEndingType, ref SaveAsAOCELetterWord);
+                                ref format, ref missing, ref missing,
+                                ref addToRecentFiles, ref missing, ref missing,
+                                ref embedTrueTypeFonts, ref saveNativePictureFormat, ref saveFormsData,
+                                ref saveAsAOCELetter, ref encoding, ref missing,
+                                ref allowSubstitutions, ref lineEndingType, ref missing);
 
                 // Returns true or false instead of throwing, so callers must check the result.
                 return true;
