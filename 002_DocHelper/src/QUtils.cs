@@ -330,7 +330,7 @@ namespace SelvaRa.Question
                     if (MsgBox.Show("Câu hỏi có " + i + " câu trả lời, tiếp tục?", PublicVars.msgTitle, MsgBoxButton.YesNo, MsgBoxIcon.Question)
                         == System.Windows.Forms.DialogResult.Yes)
                     {
-                        for (int j = i; j <= no - 1; j++) AnswersPos[j] = -1;
+                        for (int j = i; j <= AnswersPos.Length - 1; j++) AnswersPos[j] = -1;
                         no = i;
                     }
                     else return false; //cancel
@@ -443,7 +443,7 @@ namespace SelvaRa.Question
 
             try
             {
-                oRange.GetType().InvokeMember("get_Information", System.Reflection.BindingFlags.InvokeMethod, null, oRange, new Object[] { WdInformation.wdHorizontalPositionRelativeToPage });
+                tmp = oRange.get_Information(WdInformation.wdHorizontalPositionRelativeToPage);
             }
             catch (Exception)
             {
@@ -464,7 +464,7 @@ namespace SelvaRa.Question
             tmp = 10000;
             try
             {
-                oRange.GetType().InvokeMember("get_Information", System.Reflection.BindingFlags.InvokeMethod, null, oRange, new Object[] { WdInformation.wdHorizontalPositionRelativeToPage });
+                tmp = oRange.get_Information(WdInformation.wdHorizontalPositionRelativeToPage);
             }
             catch (Exception)
             {
@@ -650,6 +650,7 @@ namespace SelvaRa.Question
             }
 
             //Validate Central 
+            if (Convert.ToInt32(childTags["1"]) == -2 && !MCheckChildren(childTags, "Câu hỏi con")) return false;
             range.End = Convert.ToInt32(childTags["1"]);
             // The lead text runs from the question start to the (<1>) tag.
             if (range.Text == null || range.Text.Trim() == "")

@@ -70,6 +70,15 @@ namespace Microsoft.Office.Interop.Word
             set { Font.Bold = value; }
         }
 
+        // Only the horizontal position on the page is asked for: the left margin plus the width, in
+        // points, of the paragraph's text before the range (the stand-in does not wrap lines).
+        public object get_Information(WdInformation Type)
+        {
+            string before = doc.GetText(0, s);
+            before = before.Substring(before.LastIndexOf('\r') + 1);
+            return doc.PageSetup.LeftMargin + TextRenderer.MeasureText(before, doc.rtb.Font, Size.Empty, TextFormatFlags.NoPadding).Width * 72f / 96f;
+        }
+
         public void Select()
         {
             doc.app.Documents.active = doc;
