@@ -127,7 +127,20 @@ namespace SelvaRa.Tests
                     TestEnv.Call(f, "mnuitAddSubject_Click", null, EventArgs.Empty);
                 DataTable t = Sys("Select MatrixID, Descr, NoOfQuestions From Matrix Where MatrixNbr=? And SubjectID=?", nbr, PublicVars.SubParentID);
                 Assert.Equal(30, t.Rows[0]["NoOfQuestions"]);
-                string id = PubFuncs.ToGuid(t.Rows[0][0]);
+                string id = PubFuncs.ToGuid(t.Rows[0][0]), other = Code();
+                NewMatrix(NewSubject(Code()), other, 10);
+                f.tvMain.SelectedNode = f.tvMain.FindNodeAdv(id);
+                using (Dialogs d = new Dialogs(new Action<Form>(e =>
+                {
+                    TestEnv.Get<Control>(e, "txtNbr").Text = other;
+                    TestEnv.Call(e, "bnOK_Click", null, EventArgs.Empty);
+                    e.Close();
+                }), DialogResult.OK))
+                {
+                    TestEnv.Call(f, "mnuitEdit_Click", null, EventArgs.Empty);
+                    Assert.Contains("Mã ma trận đã có rồi!", d.All);
+                }
+                Assert.Equal(nbr, Sys("Select MatrixNbr From Matrix Where MatrixID=?", id).Rows[0][0]);
                 f.tvMain.SelectedNode = f.tvMain.FindNodeAdv(id);
                 using (new Dialogs(new Action<Form>(e =>
                 {
@@ -430,6 +443,16 @@ namespace SelvaRa.Tests
                 string sub = Bank();
                 Assert.Contains("chỉ nhập được 100 câu hỏi", Edit(null, Type("Câu?\rA. 1\rB. 2\rC. 3\rD. 4", "A. 1")));
                 Assert.Equal(0, Sys("Select 1 From Question Where OSubjectID=?", sub).Rows.Count);
+                // Leaving with the edits and choosing to save them keeps the window open when the save is refused.
+                using (Dialogs d = new Dialogs(DialogResult.Yes, DialogResult.OK))
+                using (QEditor f = new QEditor { QuestionID = PubFuncs.GetNewGUID() })
+                {
+                    f.Show();
+                    Type("Câu?\rA. 1\rB. 2", "A. 1")(f, TestEnv.Get<WordApp.WordControl>(f, "oWeb").oWordDoc);
+                    TestEnv.Call(f, "bnExit_Click", null, EventArgs.Empty);
+                    Assert.Contains("chỉ nhập được 100 câu hỏi", d.All);
+                    Assert.True(f.Visible);
+                }
             }
             finally
             {

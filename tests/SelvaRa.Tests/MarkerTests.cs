@@ -149,6 +149,25 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
+        public void EditSheet_ToTheNumberOfOneOtherSheetIsQuestioned()
+        {
+            Paper(4);
+            Codes("101");
+            Sheets("000001 101 ABCD", "000002 101 ABCD");
+            DataGridView grid;
+            using (TaskList f = Tasks(out grid))
+            {
+                Select(grid, 0);
+                using (Dialogs d = new Dialogs(Edit("000002", null, Keys.C), DialogResult.No))
+                {
+                    TestEnv.Call(f, "bnEdit_Click", null, EventArgs.Empty);
+                    Assert.Contains("Số báo danh trùng! Tiếp tục?", d.All);
+                }
+            }
+            Assert.Equal(new object[] { "", "" }, Row("sbd1,traloi1", 1).Select(v => v.ToString()).ToArray());
+        }
+
+        [Fact]
         public void AddSheet_AfterADeleteTakesTheNextFreeNumber()
         {
             Paper(4);
@@ -359,6 +378,24 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
+        public void Mark_OneKeyForEveryVersionWhenTheVersionCheckIsSkipped()
+        {
+            Paper(4, "SkipSwap=true");
+            DataGridView grid;
+            using (MakeScore f = Scores(out grid))
+            {
+                TestEnv.Call(f, "MakeScore_KeyDown", null, new KeyEventArgs(Keys.F2));
+                TestEnv.Call(f, "MakeScore_KeyDown", null, new KeyEventArgs(Keys.F9));
+            }
+            Key("ABCD", 2.5, 0);
+            Sheets("000001 101 ABCD", "000002 102 ABCA");
+            using (MakeScore f = Scores(out grid))
+            using (new Dialogs(DialogResult.OK, DialogResult.OK))
+                TestEnv.Call(f, "bnDoMark_Click", null, EventArgs.Empty);
+            Assert.Equal(new object[] { 10f, 7.5f }, new[] { 1, 2 }.Select(Diem).ToArray());
+        }
+
+        [Fact]
         public void ScoreSubOption_SavesForThisPaperOrForAll()
         {
             string other = Paper(4);
@@ -377,6 +414,22 @@ namespace SelvaRa.Tests
             Assert.Equal(new object[] { 2, 0, 0.0, 10.0 }, DbConnect.Select(q, new P("a", other)).Rows[0].ItemArray);
             using (ScoreSubOption o = new ScoreSubOption()) save(o, "bnSaveAll_Click");
             Assert.Equal(new object[] { 4, 3, 10.0, 10.0 }, DbConnect.Select(q, new P("a", other)).Rows[0].ItemArray);
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("vi-VN");
+            try
+            {
+                using (ScoreSubOption o = new ScoreSubOption())
+                {
+                    TestEnv.Load(o);
+                    TestEnv.Get<NumericUpDown>(o, "nMaxPoint").Value = 9.5m;
+                    TestEnv.Call(o, "bnOK_Click", null, EventArgs.Empty);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(9.5, DbConnect.Select(q, new P("a", PublicVars.CurPaper)).Rows[0]["MaxPoint"]);
         }
 
         [Fact]
@@ -387,6 +440,12 @@ namespace SelvaRa.Tests
             {
                 TestEnv.Load(f);
                 DataGridView grid = TestEnv.Get<DataGridView>(f, "grid");
+                using (Dialogs d = new Dialogs(DialogResult.OK))
+                {
+                    TestEnv.Call(f, "bnOK_Click", null, EventArgs.Empty);
+                    Assert.Contains("Đáp án chưa đúng!", d.All);
+                }
+                Assert.Equal(0, DbConnect.Select("Select * From dapan Where mamon=?", new P("a", PublicVars.CurPaper)).Rows.Count);
                 for (int i = 0; i < 4; i++) ((DataTable)grid.DataSource).Rows[i]["dapan"] = "DCBA"[i].ToString();
                 using (new Dialogs((Action<Form>)(a => { ((AsignPoint)a).nPointPlus.Value = 2.5m; ((AsignPoint)a).nPointMin.Value = 0.5m; TestEnv.Call(a, "bnOK_Click", null, EventArgs.Empty); })))
                     TestEnv.Call(f, "bnDyn_Click", null, EventArgs.Empty);
@@ -422,6 +481,25 @@ namespace SelvaRa.Tests
                     TestEnv.Call(f, "bnOK_Click", null, EventArgs.Empty);
             }
             Assert.StartsWith("DCBA ", KeyText());
+        }
+
+        [Fact]
+        public void DAnswers_OneKeyForAllVersionsIsReplacedAndTheVersionsKeysKept()
+        {
+            Paper(2, "SkipSwap=true, AnswerOption=true");
+            DbConnect.ExecSql("Insert Into dapan(mamon,made,cauhoi,dapan) Values(?,'101',1,'A')", new P("a", PublicVars.CurPaper));
+            using (DAnswers f = new DAnswers())
+            {
+                TestEnv.Load(f);
+                DataTable t = (DataTable)TestEnv.Get<DataGridView>(f, "grid").DataSource;
+                t.Rows[0]["dapan"] = "B";
+                t.Rows[1]["dapan"] = "C";
+                for (int i = 0; i < 2; i++)
+                    using (new Dialogs(DialogResult.No))
+                        TestEnv.Call(f, "bnOK_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal("BC 0 0", KeyText());
+            Assert.Equal(1, DbConnect.Select("Select * From dapan Where mamon=? And made='101'", new P("a", PublicVars.CurPaper)).Rows.Count);
         }
 
         private static string KeyText()
@@ -560,7 +638,35 @@ namespace SelvaRa.Tests
                 using (Dialogs d = new Dialogs(DialogResult.OK, Pick(dir + "/key.dbf"), DialogResult.OK))
                     TestEnv.Call(f, "bnImport_Click", null, EventArgs.Empty);
                 Assert.Equal("CDBA 1.5 0", KeyText());
+                Dbf(dir + "/blank.dbf", "MAMON:C10,CAUHOI:N3,DAPAN:C1", p + " 1 A", p + " 2 ", p + " 3 B", p + " 4 C");
+                using (Dialogs d = new Dialogs(DialogResult.OK, Pick(dir + "/blank.dbf"), DialogResult.OK, DialogResult.OK))
+                {
+                    TestEnv.Call(f, "bnImport_Click", null, EventArgs.Empty);
+                    Assert.Contains("Đáp án câu hỏi 2 không đúng (nhập ABCDE).", d.All);
+                }
+                Assert.Equal("CDBA 1.5 0", KeyText());
             }
+        }
+
+        [Fact]
+        public void ImportKey_PerVersionFromATableWithoutPoints()
+        {
+            string p = Paper(2, "AnswerOption=true");
+            Codes("101");
+            DbConnect.ExecSql("Insert Into dapan(mamon,made,cauhoi,dapan) Values(?,'101',1,'D')", new P("a", p));
+            string dir = (PublicVars.ExamDir + "\\" + p).Replace('\\', '/');
+            Directory.CreateDirectory(dir);
+            Dbf(dir + "/versions.dbf", "MAMON:C10,MADE:C3,CAUTRON:N3,DAPAN:C1", p + " 101 1 B", p + " 101 2 A");
+            using (DAnswers f = new DAnswers())
+            {
+                TestEnv.Load(f);
+                using (Dialogs d = new Dialogs(DialogResult.OK, Pick(dir + "/versions.dbf"), DialogResult.OK))
+                {
+                    TestEnv.Call(f, "bnImport_Click", null, EventArgs.Empty);
+                    Assert.Contains("Đã import thành công: 2 dòng.", d.All);
+                }
+            }
+            Assert.Equal("BA", new string((char[])DbTools.LoadDapan(p, "101")["dapan"]));
         }
 
         /// <summary>A paper with three sheets marked 10, 7.5 and 7.5 in two lots, open in MakeScore.</summary>

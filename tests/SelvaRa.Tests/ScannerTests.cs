@@ -142,6 +142,13 @@ namespace SelvaRa.Tests
             Assert.Equal(new object[] { "987654 ", "202", "A-C*DCBAAD" }, t.Rows[1].ItemArray.Skip(4).Take(3));
             Assert.Equal("4", t.Rows[2]["Err"]);
             Assert.Equal("          ", t.Rows[2]["Field2"]);
+            string[] lines = File.ReadAllLines(result);
+            File.WriteAllLines(result, new[] { lines[0], lines[1].Substring(0, 60) });
+            using (Dialogs d = new Dialogs(DialogResult.OK))
+            {
+                Assert.Null(OpenFile.Open(result));
+                Assert.Contains("File bị lỗi!", d.All);
+            }
         }
 
         [Fact]

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Aga.Controls.Tree;
 using NPOI.HSSF.UserModel;
 using SelvaRa.Exam;
+using SelvaRa.Lists;
 using SelvaRa.Question;
 using SelvaRa.Sample;
 using SelvaRa.TreeHelper;
@@ -320,6 +321,43 @@ namespace SelvaRa.Tests
             order.RemoveAt(4);
             Assert.Equal(order, Order(Versions().Rows[0]["PaperID"]));
             list.Dispose();
+        }
+
+        [Fact]
+        public void MovedQuestionsAreSavedWhenAnotherVersionIsClicked()
+        {
+            SwapList list = ListOf(4, 2);
+            Select(list, 0);
+            PmtTree swap = Tree(list, "tvSwap");
+            List<string> order = swap.DataNodes.Select(n => PubFuncs.ToGuid(n.Id)).ToList();
+            TreeNodeAdv moved = swap.Root.Nodes[3], target = swap.Root.Nodes[1];
+            swap.SelectedNode = moved;
+            System.Drawing.Point at = swap.PointToScreen(Enumerable.Range(0, swap.Height).Select(y => new System.Drawing.Point(10, y)).First(p => swap.GetNodeAt(p) == target));
+            TestEnv.Call(swap, "OnDragDrop", new DragEventArgs(new DataObject(new[] { moved }), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+            using (Dialogs d = new Dialogs(DialogResult.Yes, DialogResult.OK))
+            {
+                Select(list, 1);
+                Assert.Contains("chưa lưu. Có lưu lại không?", d.All);
+            }
+            order.Insert(1, order[3]);
+            order.RemoveAt(4);
+            Assert.Equal(order, Order(Tree(list, "tvList").DataNodes[0].Id));
+            list.Dispose();
+        }
+
+        [Fact]
+        public void SubOptions_ShowsAndKeepsThePapersOwnOptions()
+        {
+            MakePaper(2);
+            MakePaper(2);
+            DbConnect.ExecSql("Update Subject Set RoundMode=4, MarkOpt=4 Where SubjectNbr=?", new OleDbParameter("n", PublicVars.CurPaper));
+            using (SubOptions f = new SubOptions { SubjectID = PublicVars.CurPaperID })
+            {
+                TestEnv.Load(f);
+                Assert.True(TestEnv.Get<RadioButton>(f, "rad2").Checked);
+                TestEnv.Call(f, "RunCmdDefault");
+            }
+            Assert.Equal(new object[] { 4, 4 }, DbConnect.Select("Select RoundMode, MarkOpt From Subject Where SubjectNbr=?", new OleDbParameter("n", PublicVars.CurPaper)).Rows[0].ItemArray);
         }
 
         [Fact]
