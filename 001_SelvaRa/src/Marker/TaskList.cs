@@ -545,7 +545,7 @@ namespace SelvaRa.Marker
                         {
                             // A missing or non-numeric sotrang leaves 0, which means a single
                             // image file.
-                            num3 = Convert.ToInt16(table.Rows[rowIndex]["sotrang"]);
+                            num3 = Convert.ToInt16(((DataRowView)this.grid.Rows[rowIndex].DataBoundItem).Row["sotrang"]);
                         }
                         catch
                         {
