@@ -253,6 +253,9 @@ namespace SelvaRa.Tests
             SavePaper(null, sub, "SU", "Sử", 40, 60);
             Assert.Contains("Mã môn đã có rồi!", SavePaper(null, sub, "su", "Sử 2", 40, 60));
             Assert.Equal(1, Paper("Select Count(*) From Subject").Rows[0][0]);
+            SavePaper(null, sub, "VAN", "Văn", 40, 60);
+            Assert.Contains("Mã môn đã có rồi!", SavePaper(PublicVars.CurPaperID, null, "su", "Văn", 40, 60));
+            Assert.Equal(1, Paper("Select Count(*) From Subject Where SubjectNbr='SU'").Rows[0][0]);
         }
 
         /// <summary>A question of the bank subject sub (System.dat) or of paper (Data.dat) with one child, at a version.</summary>

@@ -220,10 +220,9 @@ namespace SelvaRa.Lists
                 return;
             }
 
-            if (!edited)
+            if (!edited || !string.Equals(txtNbr.Text, oldNbr, StringComparison.OrdinalIgnoreCase))
             {
-                // The duplicate-code check runs only when adding. When editing, a code may be
-                // changed to one already in use without being caught here.
+                // The duplicate-code check runs when adding and when an edit changes the code.
                 if (PubFuncs.CheckNbrExist(txtNbr.Text, "Subject", "SubjectNbr"))
                 {
                     MsgBox.Show("Mã môn đã có rồi!");
