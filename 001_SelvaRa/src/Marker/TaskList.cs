@@ -240,7 +240,7 @@ namespace SelvaRa.Marker
             }
             else
             {
-                this.CodeMax = 0x7fffffffffffffffL;
+                this.CodeMax = long.MaxValue;
                 this.CodeMin = 0L;
             }
             this.SkipCode = table.Select("thieu=true");
@@ -254,14 +254,14 @@ namespace SelvaRa.Marker
         /// </summary>
         private bool CodeCheck(string code)
         {
-            bool flag = true;
-            long num = (this.CodeMin <= 0L) ? 0L : this.CodeMin;
-            long num2 = (this.CodeMax <= 0L) ? 0x7fffffffffffffffL : this.CodeMax;
-            long num3 = 0L;
+            bool inRange = true;
+            long min = (this.CodeMin <= 0L) ? 0L : this.CodeMin;
+            long max = (this.CodeMax <= 0L) ? long.MaxValue : this.CodeMax;
+            long value = 0L;
             try
             {
-                num3 = Convert.ToInt64(code);
-                flag = (num3 >= num) && (num3 <= num2);
+                value = Convert.ToInt64(code);
+                inRange = (value >= min) && (value <= max);
             }
             catch
             {
@@ -271,7 +271,7 @@ namespace SelvaRa.Marker
             {
                 try
                 {
-                    if ((num3 >= Convert.ToInt64(row["sbdmin"])) && (num3 <= Convert.ToInt64(row["sbdmax"])))
+                    if ((value >= Convert.ToInt64(row["sbdmin"])) && (value <= Convert.ToInt64(row["sbdmax"])))
                     {
                         return false;
                     }
@@ -283,19 +283,19 @@ namespace SelvaRa.Marker
             }
             // A string such as "-5" parses as a number, so the '-' test is still needed to reject
             // it.
-            return ((flag && (code.IndexOf("*") < 0)) && (code.IndexOf("-") < 0));
+            return ((inRange && (code.IndexOf("*") < 0)) && (code.IndexOf("-") < 0));
         }
 
         private int CountSubstr(string substr, string text)
         {
             int index = text.IndexOf(substr);
-            int num2 = 0;
+            int count = 0;
             while (index >= 0)
             {
-                num2++;
-                index = text.IndexOf(substr, (int)(index + 1));
+                count++;
+                index = text.IndexOf(substr, index + 1);
             }
-            return num2;
+            return count;
         }
 
         /// <summary>
@@ -336,22 +336,22 @@ namespace SelvaRa.Marker
         /// </summary>
         private void UpdateSlLoi(ref DataRow dr)
         {
-            string text1 = dr["traloi"].ToString();
-            string str2 = "";
-            string str3 = "";
+            string traloi = dr["traloi"].ToString();
+            string part1 = "";
+            string part2 = "";
             if (DbTools.From1 > 0)
             {
                 try
                 {
-                    str2 = text1.Substring(DbTools.From1 - 1, DbTools.No1);
-                    str3 = text1.Substring(DbTools.From2 - 1, DbTools.No2);
+                    part1 = traloi.Substring(DbTools.From1 - 1, DbTools.No1);
+                    part2 = traloi.Substring(DbTools.From2 - 1, DbTools.No2);
                 }
                 catch
                 {
                 }
             }
-            dr["slblk"] = this.CountSubstr("-", text1) - Math.Max(this.CountSubstr("-", str2), this.CountSubstr("-", str3));
-            dr["sldbl"] = this.CountSubstr("*", text1) - Math.Max(this.CountSubstr("*", str2), this.CountSubstr("*", str3));
+            dr["slblk"] = this.CountSubstr("-", traloi) - Math.Max(this.CountSubstr("-", part1), this.CountSubstr("-", part2));
+            dr["sldbl"] = this.CountSubstr("*", traloi) - Math.Max(this.CountSubstr("*", part1), this.CountSubstr("*", part2));
         }
 
         private void UpdateBaithi(ref DataRow dr)
@@ -523,7 +523,7 @@ namespace SelvaRa.Marker
                 DataTable table = (DataTable)this.grid.DataSource;
                 if (this.grid.CurrentCell != null)
                 {
-                    DataTable table2 = DbConnect.Select("Select * From Subject Where SubjectNbr=?", new OleDbParameter[] { new OleDbParameter("?", PublicVars.CurPaper) });
+                    DataTable tbSubject = DbConnect.Select("Select * From Subject Where SubjectNbr=?", new OleDbParameter[] { new OleDbParameter("?", PublicVars.CurPaper) });
                     int rowIndex = this.grid.CurrentCell.RowIndex;
                     try
                     {
@@ -540,45 +540,45 @@ namespace SelvaRa.Marker
                         {
                         }
                         name = name.Replace(@"\\", @"\");
-                        int num3 = 0;
+                        int sotrang = 0;
                         try
                         {
                             // A missing or non-numeric sotrang leaves 0, which means a single
                             // image file.
-                            num3 = Convert.ToInt16(((DataRowView)this.grid.Rows[rowIndex].DataBoundItem).Row["sotrang"]);
+                            sotrang = Convert.ToInt16(((DataRowView)this.grid.Rows[rowIndex].DataBoundItem).Row["sotrang"]);
                         }
                         catch
                         {
                         }
-                        string str3;
-                        string[] strArray = new string[num3 + 1];
-                        if (num3 > 0)
+                        string fn;
+                        string[] tif = new string[sotrang + 1];
+                        if (sotrang > 0)
                         {
-                            string[] sourceArray = Directory.GetFiles(new FileInfo(path + @"\" + name).Directory.FullName, "*." + name.Substring(name.LastIndexOf(".")));
-                            Array.Sort<string>(sourceArray);
-                            int first = rowIndex * (num3 + 1);
-                            str3 = sourceArray[first];
-                            for (int i = 0; i <= num3; i++)
+                            string[] arrFiles = Directory.GetFiles(new FileInfo(path + @"\" + name).Directory.FullName, "*." + name.Substring(name.LastIndexOf(".")));
+                            Array.Sort<string>(arrFiles);
+                            int first = rowIndex * (sotrang + 1);
+                            fn = arrFiles[first];
+                            for (int i = 0; i <= sotrang; i++)
                             {
-                                strArray[i] = sourceArray[i + first];
+                                tif[i] = arrFiles[i + first];
                             }
                         }
                         else
                         {
-                            str3 = path + @"\" + name.Trim();
-                            strArray[0] = str3;
+                            fn = path + @"\" + name.Trim();
+                            tif[0] = fn;
                         }
-                        if (!File.Exists(str3))
+                        if (!File.Exists(fn))
                         {
-                            MsgBox.Show("Không tìm thấy file: " + str3, PublicVars.msgTitle);
+                            MsgBox.Show("Không tìm thấy file: " + fn, PublicVars.msgTitle);
                         }
                         else
                         {
-                            string template = PublicVars.CurDir + @"\Data\Templates\" + table2.Rows[0]["filemau"].ToString();
+                            string template = PublicVars.CurDir + @"\Data\Templates\" + tbSubject.Rows[0]["filemau"].ToString();
                             try
                             {
                                 this.viewForm = new ViewForm();
-                                this.viewForm.ListFiles = strArray;
+                                this.viewForm.ListFiles = tif;
                                 this.viewForm.ShowInTaskbar = true;
                                 this.viewForm.Template = template;
                                 this.viewForm.Designer.WholePageEvent(null, null);
@@ -602,26 +602,26 @@ namespace SelvaRa.Marker
             if (this.bnLogicFilter.Text == "Lọc")
             {
                 DataTable table = DbConnect.Select("Select * From Subject Where SubjectID=?", new OleDbParameter[] { new OleDbParameter("?", PublicVars.CurPaperID) });
-                int num = 0;
-                int num2 = 0;
-                bool flag = false;
+                int cblank = 0;
+                int cdouble = 0;
+                bool clogic = false;
                 try
                 {
-                    num = Convert.ToInt32(table.Rows[0]["cblank"]);
+                    cblank = Convert.ToInt32(table.Rows[0]["cblank"]);
                 }
                 catch
                 {
                 }
                 try
                 {
-                    num2 = Convert.ToInt32(table.Rows[0]["cdouble"]);
+                    cdouble = Convert.ToInt32(table.Rows[0]["cdouble"]);
                 }
                 catch
                 {
                 }
                 try
                 {
-                    flag = table.Rows[0]["clogic"].ToString() == "True";
+                    clogic = table.Rows[0]["clogic"].ToString() == "True";
                 }
                 catch
                 {
@@ -629,29 +629,29 @@ namespace SelvaRa.Marker
                 // "False" is the base condition, so each clause can be added with Or. If nothing
                 // is added, the filter matches no row.
                 this.filter = "False";
-                if (flag)
+                if (clogic)
                 {
                     this.filter = "loisbd='X' or loitrung='X' or loibl='X' ";
                     if (!DbTools.SkipSwapCheck)
                     {
                         this.filter = this.filter + " or loide='X'";
                     }
-                    if (num > 0)
+                    if (cblank > 0)
                     {
-                        this.filter = this.filter + " Or slblk>=" + num.ToString();
+                        this.filter = this.filter + " Or slblk>=" + cblank.ToString();
                     }
-                    if (num2 > 0)
+                    if (cdouble > 0)
                     {
-                        this.filter = this.filter + " Or sldbl>=" + num2.ToString();
+                        this.filter = this.filter + " Or sldbl>=" + cdouble.ToString();
                     }
                 }
-                else if (num > 0)
+                else if (cblank > 0)
                 {
-                    this.filter = this.filter + " Or slblk>=" + num.ToString();
+                    this.filter = this.filter + " Or slblk>=" + cblank.ToString();
                 }
-                else if (num2 > 0)
+                else if (cdouble > 0)
                 {
-                    this.filter = this.filter + " Or sldbl>=" + num2.ToString();
+                    this.filter = this.filter + " Or sldbl>=" + cdouble.ToString();
                 }
                 // The button text serves as the filter state: "Lọc" means unfiltered, and "Bỏ lọc"
                 // means a filter is applied.
@@ -721,31 +721,30 @@ namespace SelvaRa.Marker
         /// </summary>
         private string AutoCorrectSwaps(string de, DataTable dsde)
         {
-            string item = de;
-            string str2 = null;
+            string code = null;
             string found = null;
             string second = null;
             foreach (DataRow row in dsde.Rows)
             {
-                str2 = row["made"].ToString();
-                if (str2.Length != item.Length)
+                code = row["made"].ToString();
+                if (code.Length != de.Length)
                 {
                     continue;
                 }
-                int length = str2.Length;
+                int length = code.Length;
                 for (int i = 0; i < length; i++)
                 {
-                    string str4 = item.Substring(0, i) + item.Substring(i + 1);
-                    string str5 = str2.Substring(0, i) + str2.Substring(i + 1);
-                    if (str4 == str5)
+                    string deLess = de.Substring(0, i) + de.Substring(i + 1);
+                    string codeLess = code.Substring(0, i) + code.Substring(i + 1);
+                    if (deLess == codeLess)
                     {
                         if (found == null)
                         {
-                            found = str2;
+                            found = code;
                         }
                         else
                         {
-                            second = str2;
+                            second = code;
                         }
                     }
                 }
@@ -781,21 +780,21 @@ namespace SelvaRa.Marker
             DataTable src = (DataTable)this.grid.DataSource;
             DataRow[] rowArray = src.Select("loide='X'");
             DataTable dsde = DbConnect.Select("Select * From dethi Where mamon=?", new OleDbParameter[] { new OleDbParameter("?", PublicVars.CurPaper) });
-            int num = 0;
+            int count = 0;
             foreach (DataRow row in rowArray)
             {
                 if (this.AutoCorrectSwaps(row, dsde))
                 {
-                    num++;
+                    count++;
                 }
             }
-            return num;
+            return count;
         }
 
         private void bnDynEdit_Click(object sender, EventArgs e)
         {
-            int num = this.AutoCorrectSwaps();
-            MsgBox.Show("Đã sửa tự động được (" + num.ToString() + ") mã đề.");
+            int count = this.AutoCorrectSwaps();
+            MsgBox.Show("Đã sửa tự động được (" + count.ToString() + ") mã đề.");
         }
 
         private void bnDelete_Click(object sender, EventArgs e)
@@ -1112,20 +1111,20 @@ namespace SelvaRa.Marker
             // Only files named <subject>_*.txt in the exam folder are imported, one batch per
             // file.
             string[] files = Directory.GetFiles(examDir, PublicVars.CurPaper + "_*.txt");
-            int num = 0;
+            int count = 0;
             Program.StartWait(this);
-            foreach (string str2 in files)
+            foreach (string file in files)
             {
-                if (this.ImportTask(str2))
+                if (this.ImportTask(file))
                 {
-                    num++;
+                    count++;
                 }
             }
-            if (num > 0)
+            if (count > 0)
             {
                 this.LoadData();
                 Program.StopWait();
-                MsgBox.Show(string.Format("Đã import được {0} lô chấm.", num), PublicVars.msgTitle);
+                MsgBox.Show(string.Format("Đã import được {0} lô chấm.", count), PublicVars.msgTitle);
             }
             else
             {
