@@ -81,7 +81,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J25_BankOfTheSelectedSubjectListsItsQuestions()
+        public void BankOfTheSelectedSubjectListsItsQuestions()
         {
             string sub = NewSubject(Code());
             string q = PubFuncs.GetNewGUID();
@@ -97,7 +97,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J26_MatricesOfTheSelectedSubject()
+        public void MatricesOfTheSelectedSubject()
         {
             string sub = NewSubject(Code());
             string m = NewMatrix(sub, Code(), 10);
@@ -109,7 +109,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J27_AddEditDeleteMatrix()
+        public void AddEditDeleteMatrix()
         {
             PublicVars.SubParentID = NewSubject(Code());
             PublicVars.SubParentDescr = "Toán";
@@ -176,7 +176,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J28_MatrixDetailPerUnit_AndLoadedFromAnotherMatrix()
+        public void MatrixDetailPerUnit_AndLoadedFromAnotherMatrix()
         {
             string sub = PublicVars.SubParentID = NewSubject(Code());
             PublicVars.SubParentDescr = "Toán";
@@ -293,7 +293,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J29_WriteThenEditABankQuestion_ChoicesAndAnswerAsParsed()
+        public void WriteThenEditABankQuestion_ChoicesAndAnswerAsParsed()
         {
             string sub = Bank();
             Edit(null, Type("Thủ đô của Việt Nam là?\rA. Huế\rB. Hà Nội\rC. Đà Nẵng\rD. Vinh", "B. Hà"));
@@ -389,7 +389,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J30_ImportQuestionsFromAWordFile()
+        public void ImportQuestionsFromAWordFile()
         {
             string sub = Bank();
             string file = Path.Combine(TestEnv.DataDir, "import.doc");
@@ -461,7 +461,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J12_CatalogueListsSubjectsWithTheirKnowledgeUnits()
+        public void CatalogueListsSubjectsWithTheirKnowledgeUnits()
         {
             string sub = NewSubject(Code());
             string cls = NewClass(sub, "01");
@@ -474,7 +474,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J21_AddSubjectWithItsDefaultUnit()
+        public void AddSubjectWithItsDefaultUnit()
         {
             string nbr = Code();
             using (SubjectList f = Catalogue(null))
@@ -489,7 +489,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J22_EditSubjectAndUnit()
+        public void EditSubjectAndUnit()
         {
             string nbr = Code();
             string sub = NewSubject(nbr);
@@ -507,7 +507,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J23_AddKnowledgeUnit()
+        public void AddKnowledgeUnit()
         {
             string sub = NewSubject(Code());
             using (SubjectList f = Catalogue(sub))
@@ -517,7 +517,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J24_DeleteSubjectAndUnitButNotUnit00()
+        public void DeleteSubjectAndUnitButNotUnit00()
         {
             string sub = NewSubject(Code());
             string c00 = NewClass(sub, "00");

@@ -108,7 +108,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J2_AddExam_NewDataFileEmptiedWithItsInfo()
+        public void AddExam_NewDataFileEmptiedWithItsInfo()
         {
             string nbr = Code();
             SaveExam(null, nbr, "Thi học kỳ", "Ghi chú");
@@ -129,7 +129,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J3_EditExam_NameAndNotes()
+        public void EditExam_NameAndNotes()
         {
             string nbr = NewExam();
             string id = PublicVars.CurExamID;
@@ -170,7 +170,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J6_Pack_CompactsTheExamFileAndKeepsItsData()
+        public void Pack_CompactsTheExamFileAndKeepsItsData()
         {
             string nbr = NewExam();
             string file = Path.Combine(TestEnv.DataDir, nbr, "Data.dat");
@@ -183,7 +183,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J7_AddStandardPapers_FromTheBankSubjectAndTheLastPaper()
+        public void AddStandardPapers_FromTheBankSubjectAndTheLastPaper()
         {
             NewExam();
             string sub = BankSubject();
@@ -212,7 +212,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J8_EditStandardPaper_RenamesItsFolder()
+        public void EditStandardPaper_RenamesItsFolder()
         {
             NewExam();
             string sub = BankSubject();
@@ -277,7 +277,7 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
-        public void J11_SynchroniseQuestions_NewerSideWinsPaperOnlyQuestionsGoToTheBank()
+        public void SynchroniseQuestions_NewerSideWinsPaperOnlyQuestionsGoToTheBank()
         {
             NewExam();
             string sub = BankSubject();
