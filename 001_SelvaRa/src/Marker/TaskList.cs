@@ -555,7 +555,7 @@ namespace SelvaRa.Marker
                         if (sotrang > 0)
                         {
                             string[] arrFiles = Directory.GetFiles(new FileInfo(path + @"\" + name).Directory.FullName, "*." + name.Substring(name.LastIndexOf(".")));
-                            Array.Sort<string>(arrFiles);
+                            Array.Sort(arrFiles);
                             int first = rowIndex * (sotrang + 1);
                             fn = arrFiles[first];
                             for (int i = 0; i <= sotrang; i++)

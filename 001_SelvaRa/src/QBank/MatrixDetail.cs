@@ -297,13 +297,13 @@ namespace SelvaRa.QBank
 
         private void SaveGroupYN()
         {
-            bool flag = false;
+            bool groupYN = false;
             foreach (DataGridViewRow row in grdMain.Rows)
             {
                 for (int j = startCol; j < grdMain.ColumnCount; j++)
                 {
-                    flag = true.Equals(row.Cells[j].Tag);
-                    DbConnect.ExecSql("Update MatrixDetail Set GroupYN=" + flag.ToString()
+                    groupYN = true.Equals(row.Cells[j].Tag);
+                    DbConnect.ExecSql("Update MatrixDetail Set GroupYN=" + groupYN.ToString()
                         + " Where ClassID=" + PubFuncs.ToGuid(row.Cells["Column3"].Value) +
                         " And MatrixID=" + MatrixID + " And DiffID=" + (j - 3).ToString(), DbConnect.CnMain);
                 }
