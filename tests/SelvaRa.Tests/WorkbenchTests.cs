@@ -304,21 +304,27 @@ namespace SelvaRa.Tests
             list.Dispose();
         }
 
+        /// <summary>Drags question from of the version shown onto question to; gives the order that follows.</summary>
+        private static List<string> Drag(PmtTree swap, int from, int to)
+        {
+            List<string> order = swap.DataNodes.Select(n => PubFuncs.ToGuid(n.Id)).ToList();
+            TreeNodeAdv moved = swap.Root.Nodes[from], target = swap.Root.Nodes[to];
+            swap.SelectedNode = moved;
+            System.Drawing.Point at = swap.PointToScreen(Enumerable.Range(0, swap.Height).Select(y => new System.Drawing.Point(10, y)).First(p => swap.GetNodeAt(p) == target));
+            TestEnv.Call(swap, "OnDragDrop", new DragEventArgs(new DataObject(new[] { moved }), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+            order.Insert(to, order[from]);
+            order.RemoveAt(from + 1);
+            return order;
+        }
+
         [Fact]
         public void DragAndDrop_MovesAQuestionOfAVersionAndSavesTheOrder()
         {
             SwapList list = ListOf(4, 1);
             Select(list, 0);
-            PmtTree swap = Tree(list, "tvSwap");
-            List<string> order = swap.DataNodes.Select(n => PubFuncs.ToGuid(n.Id)).ToList();
-            TreeNodeAdv moved = swap.Root.Nodes[3], target = swap.Root.Nodes[1];
-            swap.SelectedNode = moved;
-            System.Drawing.Point at = swap.PointToScreen(Enumerable.Range(0, swap.Height).Select(y => new System.Drawing.Point(10, y)).First(p => swap.GetNodeAt(p) == target));
-            TestEnv.Call(swap, "OnDragDrop", new DragEventArgs(new DataObject(new[] { moved }), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+            List<string> order = Drag(Tree(list, "tvSwap"), 3, 1);
             Assert.True(Enabled(list, "bnSave"));
             using (new Dialogs(DialogResult.OK)) TestEnv.Call(list, "bnSave_Click", null, EventArgs.Empty);
-            order.Insert(1, order[3]);
-            order.RemoveAt(4);
             Assert.Equal(order, Order(Versions().Rows[0]["PaperID"]));
             list.Dispose();
         }
@@ -328,19 +334,12 @@ namespace SelvaRa.Tests
         {
             SwapList list = ListOf(4, 2);
             Select(list, 0);
-            PmtTree swap = Tree(list, "tvSwap");
-            List<string> order = swap.DataNodes.Select(n => PubFuncs.ToGuid(n.Id)).ToList();
-            TreeNodeAdv moved = swap.Root.Nodes[3], target = swap.Root.Nodes[1];
-            swap.SelectedNode = moved;
-            System.Drawing.Point at = swap.PointToScreen(Enumerable.Range(0, swap.Height).Select(y => new System.Drawing.Point(10, y)).First(p => swap.GetNodeAt(p) == target));
-            TestEnv.Call(swap, "OnDragDrop", new DragEventArgs(new DataObject(new[] { moved }), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+            List<string> order = Drag(Tree(list, "tvSwap"), 3, 1);
             using (Dialogs d = new Dialogs(DialogResult.Yes, DialogResult.OK))
             {
                 Select(list, 1);
                 Assert.Contains("chưa lưu. Có lưu lại không?", d.All);
             }
-            order.Insert(1, order[3]);
-            order.RemoveAt(4);
             Assert.Equal(order, Order(Tree(list, "tvList").DataNodes[0].Id));
             list.Dispose();
         }
