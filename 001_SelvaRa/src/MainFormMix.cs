@@ -360,7 +360,7 @@ namespace SelvaRa
             {
                 System.Diagnostics.Process pdfview = new System.Diagnostics.Process();
                 pdfview.StartInfo.FileName = path;
-                pdfview.StartInfo.Arguments = arg;
+                pdfview.StartInfo.Arguments = "\"" + arg + "\"";
                 pdfview.Start();
             }
         }

@@ -202,6 +202,14 @@ namespace SelvaRa.Tests
         [Fact]
         public void PackAndHelpReportWhatTheyDid()
         {
+            // Installed in a folder with a space, the viewer gets the guide as one argument.
+            string dir = PublicVars.CurDir, installed = Path.Combine(Path.GetTempPath(), "Selva Ra " + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(installed);
+            File.WriteAllText(Path.Combine(installed, "SumatraPDF.exe"), "#!/bin/sh\nprintf '%s\\n' \"$@\" > \"$(dirname \"$0\")/args\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + installed + "/SumatraPDF.exe\"").WaitForExit();
+            File.WriteAllText(Path.Combine(installed, "huongdan_McTestLite.pdf"), "");
+            File.WriteAllText(Path.Combine(installed, "HuongDan_mcMIX.pdf"), "");
+            string args = Path.Combine(installed, "args");
             using (MainFormMix main = Open("SAMPLE"))
             using (Dialogs d = new Dialogs(DialogResult.OK, DialogResult.OK))
             {
@@ -209,7 +217,18 @@ namespace SelvaRa.Tests
                 Assert.Contains("Đã tối ưu xong 1 file dữ liệu.", d.All);
                 TestEnv.Call(main, "bnHelp_Click", null, EventArgs.Empty);
                 Assert.Contains("Không tìm thấy file: " + PublicVars.CurDir + "\\SumatraPDF.exe", d.All);
+                try
+                {
+                    PublicVars.CurDir = installed;
+                    TestEnv.Call(main, "bnHelp_Click", null, EventArgs.Empty);
+                }
+                finally
+                {
+                    PublicVars.CurDir = dir;
+                }
             }
+            for (int i = 0; i < 100 && !(File.Exists(args) && new FileInfo(args).Length > 0); i++) System.Threading.Thread.Sleep(50);
+            Assert.StartsWith(installed + "\\", Assert.Single(File.ReadAllLines(args)));
         }
 
         [Fact]

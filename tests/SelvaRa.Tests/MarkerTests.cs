@@ -230,6 +230,17 @@ namespace SelvaRa.Tests
                 Assert.Equal("SBD", v.Designer.Page.Controls[0].Name);
                 v.Close();
             }
+            // A sheet of two pages shows its two files of the lot's folder.
+            DbConnect.ExecSql("Update baithi Set sotrang=1 Where mamon=?", new P("a", p));
+            new Bitmap(827, 1169).Save(dir + "/b.png");
+            using (TaskList f = Tasks(out grid))
+            {
+                Select(grid, 0);
+                using (new Dialogs()) TestEnv.Call(f, "bnViewImage_Click", null, EventArgs.Empty);
+                ViewForm v = TestEnv.Get<ViewForm>(f, "viewForm");
+                Assert.Equal(new[] { "a.png", "b.png" }, v.ListFiles.Select(Path.GetFileName));
+                v.Close();
+            }
         }
 
         [Fact]
@@ -252,6 +263,27 @@ namespace SelvaRa.Tests
                 Assert.Equal(new object[] { 1, 2, 3, 4, 5 }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value).ToArray());
                 TestEnv.Call(f, "bnLogicFilter_Click", null, EventArgs.Empty);
                 Assert.Equal(7, grid.RowCount);
+            }
+            // Without the logic check both thresholds count; once the filter is removed, a lot
+            // shows all its sheets.
+            Paper(4);
+            Codes("101");
+            Sheets("000001 101 A--D L1", "000002 101 A*CD L1", "000003 101 ABCD L1", "000004 101 AB-D L2");
+            using (CustomFilter c = new CustomFilter())
+            {
+                TestEnv.Load(c);
+                TestEnv.Get<NumericUpDown>(c, "nBlank").Value = 2;
+                TestEnv.Get<NumericUpDown>(c, "nDouble").Value = 1;
+                TestEnv.Get<CheckBox>(c, "chkLogic").Checked = false;
+                TestEnv.Call(c, "RunCmdDefault");
+            }
+            using (TaskList f = Tasks(out grid))
+            {
+                TestEnv.Call(f, "bnLogicFilter_Click", null, EventArgs.Empty);
+                Assert.Equal(new object[] { 1, 2 }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value).ToArray());
+                TestEnv.Call(f, "bnLogicFilter_Click", null, EventArgs.Empty);
+                TestEnv.Get<ComboBox>(f, "cboLo").SelectedIndex = 1;
+                Assert.Equal(3, grid.RowCount);
             }
         }
 

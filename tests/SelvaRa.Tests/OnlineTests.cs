@@ -303,6 +303,15 @@ namespace SelvaRa.Tests
                 }
                 Assert.True(f.Visible);
             }
+            // Opened on the saved exam, a refused choice goes back to it.
+            DbConnect.ExecSql("Update Setting Set ExamID=?, StartTime=?, EndTime=?, ViewResult=0", DbConnect.CnMain, new OleDbParameter("1", ex.Id), new OleDbParameter("2", DateTime.Today), new OleDbParameter("3", DateTime.Today.AddHours(1)));
+            using (Settings f = new Settings())
+            {
+                f.Show();
+                ComboBox cbo = TestEnv.Get<ComboBox>(f, "cboExam");
+                using (new Dialogs(DialogResult.OK)) cbo.SelectedValue = unprinted.Id;
+                Assert.Equal(ex.Id, cbo.SelectedValue);
+            }
         }
 
         [Fact]

@@ -507,6 +507,29 @@ namespace SelvaRa.Tests
                 Assert.Equal(Tree(ed, "tvSwap").DataNodes.Select(n => PubFuncs.ToGuid(n.Id)), Order(v["PaperID"]));
             }
             Assert.Equal(4, DbConnect.Select("Select * From hoanvi Where mamon=? And made=?", new OleDbParameter("m", nbr), new OleDbParameter("d", v["PaperNbr"])).Rows.Count);
+            // Another start of the program draws other swaps.
+            int[] first = StartAndDraw();
+            System.Threading.Thread.Sleep(50);
+            Assert.NotEqual(first, StartAndDraw());
+        }
+
+        /// <summary>The first draws of the swaps' random sequence in a fresh start (a new application domain).</summary>
+        private static int[] StartAndDraw()
+        {
+            AppDomain start = AppDomain.CreateDomain("start", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                start.DoCallBack(() =>
+                {
+                    Random rand = (Random)typeof(ESwapEditor).GetField("rand", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+                    AppDomain.CurrentDomain.SetData("draws", Enumerable.Range(0, 8).Select(i => rand.Next(1000)).ToArray());
+                });
+                return (int[])start.GetData("draws");
+            }
+            finally
+            {
+                AppDomain.Unload(start);
+            }
         }
 
         [Fact]
@@ -579,6 +602,45 @@ namespace SelvaRa.Tests
             Assert.Equal(3, chosen.Count);
             Assert.DoesNotContain(bank[0], chosen);
             Assert.All(chosen, q => Assert.Equal(1, Used(q)));
+            sb.Dispose();
+        }
+
+        [Fact]
+        public void AutoSelect_AnEasyOrHardMatrixKeepsTheUnitsQuotaAndOpensAgainWhenSaved()
+        {
+            MakePaper(0, 4);
+            string cls = PubFuncs.GetNewGUID(), m = PubFuncs.GetNewGUID();
+            string[] bank = MakeBank(8, cls);
+            // Two questions of level 1, three of level 2, three of level 5.
+            for (int i = 0; i < 8; i++)
+                DbConnect.ExecSql("Update Question Set DiffID=" + (i < 2 ? 1 : i < 5 ? 2 : 5) + " Where QuestionID=" + bank[i], DbConnect.CnMain);
+            DbConnect.ExecSql("Insert Into QClass (ClassID, ClassNbr, Descr, SubjectID) Values (" + cls + ",'01','Chuong 1'," + PublicVars.SubParentID + ")", DbConnect.CnMain);
+            DbConnect.ExecSql("Insert Into Matrix (MatrixID, MatrixNbr, Descr, NoOfQuestions, SubjectID) Values (" + m + ",'M1','Giua ky',4," + PublicVars.SubParentID + ")", DbConnect.CnMain);
+            DbConnect.ExecSql("Insert Into MatrixDetail (MatrixID, ClassID, Num, Type) Values (" + m + "," + cls + ",4,0)", DbConnect.CnMain);
+            SBank sb = new SBank();
+            TestEnv.Load(sb);
+            int easy = 0, hard = 0;
+            Choose(sb, f => TestEnv.Call(f, "bnAutoSelect_Click", null, EventArgs.Empty), (Action<Form>)(d =>
+            {
+                PmtSoft.Windows.Forms.PmtColorSlider track = TestEnv.Get<PmtSoft.Windows.Forms.PmtColorSlider>(d, "track1");
+                DataGridView g = TestEnv.Get<DataGridView>(d, "grdMain");
+                track.Value = 2;    // the easiest setting
+                easy = ((QBank.MatrixDetail)d).CountQuest(g);
+                track.Value = 10;   // the hardest
+                hard = ((QBank.MatrixDetail)d).CountQuest(g);
+                TestEnv.Call(d, "bnOK_Click", null, EventArgs.Empty);
+            }), DialogResult.Yes);   // kept, should the count differ from the plan
+            Assert.Equal(4, easy);
+            Assert.Equal(4, hard);
+            Assert.Equal(4, PaperQuestions().Count);
+            // The matrix is now saved per level: it opens with the unit's whole quota.
+            object quota = null;
+            Choose(sb, f => TestEnv.Call(f, "bnAutoSelect_Click", null, EventArgs.Empty), (Action<Form>)(d =>
+            {
+                quota = ((DataTable)TestEnv.Get<DataGridView>(d, "grdMain").DataSource).Rows[0]["SumRow"];
+                d.DialogResult = DialogResult.Cancel;
+            }));
+            Assert.Equal(4, quota);
             sb.Dispose();
         }
     }

@@ -20,10 +20,10 @@ namespace SelvaRa.Exam
         private string SamplePaperID;
         private int noOfAnswer;
         /// <summary>
-        /// A fixed seed makes the sequence of random swaps repeat from one program start to the
-        /// next. DistAnswers uses its own time-seeded Random instead.
+        /// Seeded from the clock, so the swaps differ from one program start to the next.
+        /// DistAnswers uses its own time-seeded Random.
         /// </summary>
-        private static Random rand = new Random(-1);
+        private static Random rand = new Random();
         private int GroupCount = 0;
         private ArrayList subList;
         private bool bModified = false;

@@ -554,7 +554,7 @@ namespace SelvaRa.Marker
                         string[] tif = new string[sotrang + 1];
                         if (sotrang > 0)
                         {
-                            string[] arrFiles = Directory.GetFiles(new FileInfo(path + @"\" + name).Directory.FullName, "*." + name.Substring(name.LastIndexOf(".")));
+                            string[] arrFiles = Directory.GetFiles(new FileInfo(path + @"\" + name).Directory.FullName, "*." + name.Substring(name.LastIndexOf(".") + 1));
                             Array.Sort(arrFiles);
                             int first = rowIndex * (sotrang + 1);
                             fn = arrFiles[first];
@@ -649,7 +649,7 @@ namespace SelvaRa.Marker
                 {
                     this.filter = this.filter + " Or slblk>=" + cblank.ToString();
                 }
-                else if (cdouble > 0)
+                if (!clogic && cdouble > 0)
                 {
                     this.filter = this.filter + " Or sldbl>=" + cdouble.ToString();
                 }
@@ -668,6 +668,7 @@ namespace SelvaRa.Marker
             else
             {
                 this.bnLogicFilter.Text = "Lọc";
+                this.filter = "";
                 this.grid.UnFilter();
             }
         }

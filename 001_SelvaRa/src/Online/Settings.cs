@@ -53,7 +53,7 @@ namespace SelvaRa.Online
             }
             else
             {
-                cboExam.SelectedValue = dt.Rows[0]["ExamID"];
+                OldExam = cboExam.SelectedValue = dt.Rows[0]["ExamID"];
                 // Times and the result option are restored only for a real exam. When online
                 // testing is off, the pickers and rad1 keep their defaults.
                 if (cboExam.SelectedIndex > 0)
@@ -184,9 +184,9 @@ namespace SelvaRa.Online
             if (!Loaded) return;
             if (cboExam.SelectedIndex > 0)
             {
-                // OldExam holds the last exam that SwapPaper accepted. When SwapPaper refuses, the
-                // combo is set back to it, which raises this handler again with an equal value and
-                // stops there.
+                // OldExam holds the saved exam or the last one that SwapPaper accepted. When
+                // SwapPaper refuses, the combo is set back to it, which raises this handler again
+                // with an equal value and stops there.
                 if (!cboExam.SelectedValue.Equals(OldExam))
                 {
                     if (!CheckData.SwapPaper(cboExam.SelectedValue))

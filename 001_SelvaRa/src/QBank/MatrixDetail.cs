@@ -273,8 +273,8 @@ namespace SelvaRa.QBank
                 DataRow[] rs = source.Select("ClassID=Convert('" + row["ClassID"].ToString() + "','System.Guid')");
                 if (rs.Length > 0)
                 {
-                    if (!isChosen) rs[0]["c"] = row["Num"];
-                    else rs[0]["SumRow"] = row["Num"];
+                    if (!isChosen) rs[0]["c"] = (int)rs[0]["c"] + (int)row["Num"];
+                    else rs[0]["SumRow"] = (int)rs[0]["SumRow"] + (int)row["Num"];
                 }
             }
             return;
@@ -452,9 +452,9 @@ namespace SelvaRa.QBank
             QInfo.Clear();
             foreach (DataRow row in tb.Rows)
             {
-                temparray = new int[6];
-                QInfo.Add(row["ClassID"], temparray);
-                temparray[0] = (int)row["num"];
+                if (!QInfo.ContainsKey(row["ClassID"])) QInfo.Add(row["ClassID"], new int[6]);
+                temparray = (int[])QInfo[row["ClassID"]];
+                temparray[0] += (int)row["num"];
             }
             string strSQL = "Select ClassID, DiffID, count(questionnbr) as num " +
                 "From Question Where OSubjectID=" + 
@@ -532,7 +532,7 @@ namespace SelvaRa.QBank
                 newrow[1] = Math.Min(row[1], row[0]);
                 for (i = 2; SumClass(newrow) < row[0] && i < 6; )
                 {
-                    newrow[i] += Math.Min(row[0] - newrow[i], row[i++]);
+                    newrow[i] += Math.Min(row[0] - SumClass(newrow), row[i++]);
                 }
             }
             else if (diff == 1.5)
@@ -540,7 +540,7 @@ namespace SelvaRa.QBank
                 newrow[1] = Math.Min(row[1] / 2 + row[1] % 2, row[0]);
                 for (i = 2; SumClass(newrow) < row[0] && i < 6; )
                 {
-                    newrow[i] += Math.Min(row[0] - newrow[i], row[i++]);
+                    newrow[i] += Math.Min(row[0] - SumClass(newrow), row[i++]);
                 }
             }
             else if (diff == 4.5)
@@ -548,7 +548,7 @@ namespace SelvaRa.QBank
                 newrow[5] = Math.Min(row[5] / 2 + row[5] % 2, row[0]);
                 for (i = 4; SumClass(newrow) < row[0] && i > 0; )
                 {
-                    newrow[i] += Math.Min(row[0] - newrow[i], row[i--]);
+                    newrow[i] += Math.Min(row[0] - SumClass(newrow), row[i--]);
                 }
             }
             else if (diff >= 5d)
@@ -556,7 +556,7 @@ namespace SelvaRa.QBank
                 newrow[5] = Math.Min(row[5], row[0]);
                 for (i = 4; SumClass(newrow) < row[0] && i > 0; )
                 {
-                    newrow[i] += Math.Min(row[0] - newrow[i], row[i--]);
+                    newrow[i] += Math.Min(row[0] - SumClass(newrow), row[i--]);
                 }
             }
             else
