@@ -229,6 +229,7 @@ namespace SelvaRa.Tests
             }
             for (int i = 0; i < 100 && !(File.Exists(args) && new FileInfo(args).Length > 0); i++) System.Threading.Thread.Sleep(50);
             Assert.StartsWith(installed + "\\", Assert.Single(File.ReadAllLines(args)));
+            Directory.Delete(installed, true);
         }
 
         [Fact]
